@@ -1,9 +1,22 @@
-// Stand-in for Aspose.Pdf: documents, pages, encryption, images, artifacts and stamps are handed to PDFsharp;
-// page rendering is handed to poppler's pdftoppm.
+// Stand-in for Aspose.Pdf: documents, pages, encryption, images, artifacts, stamps and optimizing are handed to
+// PDFsharp (fonts found with fontconfig's fc-match); page rendering is handed to poppler's pdftoppm.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
+using Bitmap = System.Drawing.Bitmap;
+using PixelFormat = System.Drawing.Imaging.PixelFormat;
 
 namespace Aspose.Pdf
 {
@@ -13,46 +26,291 @@ namespace Aspose.Pdf
 	}
 
 	public enum SaveFormat { Pdf }
-	public enum CryptoAlgorithm { RC4x40, RC4x128, AESx128, AESx256 }
+	public enum CryptoAlgorithm { AESx256 }
 	public enum HorizontalAlignment { None, Left, Center, Right }
 	public enum VerticalAlignment { None, Top, Center, Bottom }
 	public enum Rotation { None, on90, on180, on270 }
 
 	public class Document
 	{
-		public Document() => throw new NotImplementedException();
-		public Document(string filename) => throw new NotImplementedException();
-		public Document(string filename, string password) => throw new NotImplementedException();
-		public Document(Stream input) => throw new NotImplementedException();
-		public PageCollection Pages => throw new NotImplementedException();
-		public Form Form => throw new NotImplementedException();
-		public void Save(string outputFileName) => throw new NotImplementedException();
-		public void Save(Stream outputStream, SaveFormat format) => throw new NotImplementedException();
-		public void Encrypt(string userPassword, string ownerPassword, Facades.DocumentPrivilege privileges, CryptoAlgorithm cryptoAlgorithm, bool usePdf20) => throw new NotImplementedException();
-		public void Decrypt() => throw new NotImplementedException();
-		public void OptimizeResources(Optimization.OptimizationOptions strategy) => throw new NotImplementedException();
+		internal readonly PdfDocument Pdf;
+		private readonly byte[] source;
+		private readonly string password;
+		private PdfDocument importSource;
+		private string rendered;
+		private readonly Dictionary<string, PdfImage> images = new Dictionary<string, PdfImage>();
+
+		public Document()
+		{
+			Pdf = new PdfDocument();
+			Pages = new PageCollection(this);
+		}
+
+		public Document(string filename) : this(File.ReadAllBytes(filename), null) { }
+		public Document(string filename, string password) : this(File.ReadAllBytes(filename), password) { }
+		public Document(Stream input) : this(Shell.ReadAll(input), null) { }
+
+		private Document(byte[] data, string password)
+		{
+			source = data;
+			this.password = password;
+			Pdf = PdfReader.Open(new MemoryStream(source), password, PdfDocumentOpenMode.Modify);
+			Pages = new PageCollection(this);
+		}
+
+		// Pages are copied out of the file opened a second time for import, as PDFsharp asks.
+		internal PdfDocument ImportSource => importSource ?? (importSource = PdfReader.Open(new MemoryStream(source), password, PdfDocumentOpenMode.Import));
+
+		public PageCollection Pages { get; }
+		public Form Form => new Form(this);
+
+		public void Save(string outputFileName)
+		{
+			using (FileStream stream = File.Create(outputFileName))
+			{
+				Save(stream, SaveFormat.Pdf);
+			}
+		}
+
+		public void Save(Stream outputStream, SaveFormat format)
+		{
+			foreach (Page page in Pages)
+			{
+				page.Flush();
+			}
+			Pdf.Save(outputStream, false);
+		}
+
+		public void Encrypt(string userPassword, string ownerPassword, Facades.DocumentPrivilege privileges, CryptoAlgorithm cryptoAlgorithm, bool usePdf20)
+		{
+			PdfSharp.Pdf.Security.PdfSecuritySettings settings = Pdf.SecuritySettings;
+			settings.UserPassword = userPassword;
+			settings.OwnerPassword = ownerPassword;
+			settings.PermitPrint = privileges.AllowPrint;
+			settings.PermitFullQualityPrint = privileges.AllowPrint;
+			settings.PermitExtractContent = false;
+			settings.PermitModifyDocument = false;
+			settings.PermitAnnotations = false;
+			settings.PermitFormsFill = false;
+			settings.PermitAssembleDocument = false;
+			Pdf.SecurityHandler.SetEncryptionToV5(true);
+		}
+
+		public void Decrypt() => Pdf.SecurityHandler.SetEncryptionToNoneAndResetPasswords();
+
+		// Images are re-encoded as JPEG (scaled down to MaxResolution over the page where asked), identical image
+		// streams shared, the information and metadata cleared, font programs dropped. PDFsharp leaves out every
+		// object that nothing references when it saves, so unused objects and streams go then.
+		public void OptimizeResources(Optimization.OptimizationOptions strategy)
+		{
+			Optimization.ImageCompressionOptions options = strategy.ImageCompressionOptions;
+			HashSet<PdfDictionary> compressed = new HashSet<PdfDictionary>();
+			Dictionary<string, PdfReference> streams = new Dictionary<string, PdfReference>();
+			foreach (PdfPage page in Pdf.Pages)
+			{
+				PdfDictionary xobjects = page.Resources.Elements.GetDictionary("/XObject");
+				foreach (string name in xobjects?.Elements.Keys.ToArray() ?? new string[0])
+				{
+					PdfDictionary image = xobjects.Elements.GetDictionary(name);
+					if (image?.Elements.GetName("/Subtype") != "/Image")
+					{
+						continue;
+					}
+					if (options.CompressImages && compressed.Add(image))
+					{
+						int maxWidth = options.ResizeImages ? (int)(options.MaxResolution * page.Width.Inch) : int.MaxValue;
+						int maxHeight = options.ResizeImages ? (int)(options.MaxResolution * page.Height.Inch) : int.MaxValue;
+						XImage.Compress(image, options.ImageQuality, maxWidth, maxHeight);
+					}
+					if (strategy.LinkDuplcateStreams && image.Reference != null)
+					{
+						string key = Hash(image.Stream.Value) + image.Elements.GetInteger("/Width") + "x" + image.Elements.GetInteger("/Height");
+						if (streams.TryGetValue(key, out PdfReference first))
+						{
+							xobjects.Elements[name] = first;
+						}
+						else
+						{
+							streams[key] = image.Reference;
+						}
+					}
+				}
+			}
+			if (strategy.RemovePrivateInfo)
+			{
+				Pdf.Info.Elements.Clear();
+				Pdf.Internals.Catalog.Elements.Remove("/Metadata");
+			}
+			if (strategy.UnembedFonts)
+			{
+				foreach (PdfDictionary descriptor in Pdf.Internals.GetAllObjects().OfType<PdfDictionary>().Where(d => d.Elements.GetName("/Type") == "/FontDescriptor"))
+				{
+					descriptor.Elements.Remove("/FontFile");
+					descriptor.Elements.Remove("/FontFile2");
+					descriptor.Elements.Remove("/FontFile3");
+				}
+			}
+		}
+
+		private static string Hash(byte[] data)
+		{
+			using (SHA256 sha = SHA256.Create())
+			{
+				return Convert.ToBase64String(sha.ComputeHash(data));
+			}
+		}
+
+		// One image XObject for each distinct image in the document.
+		internal PdfImage Image(byte[] data)
+		{
+			string key = Hash(data);
+			if (!images.TryGetValue(key, out PdfImage image))
+			{
+				images[key] = image = new PdfImage(Pdf, PdfSharp.Drawing.XImage.FromStream(new MemoryStream(data)));
+			}
+			return image;
+		}
+
+		// The document as it stands, written once to a file for pdftoppm.
+		internal string RenderedFile()
+		{
+			if (rendered == null)
+			{
+				rendered = Path.Combine(Shell.NewTempDir(), "document.pdf");
+				Save(rendered);
+			}
+			return rendered;
+		}
 	}
 
 	public class PageCollection : IEnumerable<Page>
 	{
-		public int Count => throw new NotImplementedException();
-		public Page this[int index] => throw new NotImplementedException();
-		public Page Add() => throw new NotImplementedException();
-		public Page Add(Page page) => throw new NotImplementedException();
-		public IEnumerator<Page> GetEnumerator() => throw new NotImplementedException();
+		private readonly Document document;
+		private readonly List<Page> pages;
+
+		internal PageCollection(Document document)
+		{
+			this.document = document;
+			pages = document.Pdf.Pages.Cast<PdfPage>().Select(p => new Page(document, p)).ToList();
+		}
+
+		public int Count => pages.Count;
+		public Page this[int index] => pages[index - 1];
+
+		public Page Add()
+		{
+			PdfPage page = document.Pdf.AddPage();
+			page.Width = XUnit.FromPoint(595);
+			page.Height = XUnit.FromPoint(842);
+			return Added(page);
+		}
+
+		public Page Add(Page page) => Added(document.Pdf.AddPage(page.Document.ImportSource.Pages[page.Number - 1]));
+
+		private Page Added(PdfPage page)
+		{
+			pages.Add(new Page(document, page));
+			return pages[pages.Count - 1];
+		}
+
+		internal int IndexOf(Page page) => pages.IndexOf(page);
+		public IEnumerator<Page> GetEnumerator() => pages.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	public class Page
 	{
-		public int Number => throw new NotImplementedException();
-		public PageInfo PageInfo => throw new NotImplementedException();
-		public Paragraphs Paragraphs => throw new NotImplementedException();
-		public Resources Resources => throw new NotImplementedException();
-		public OperatorCollection Contents => throw new NotImplementedException();
-		public ArtifactCollection Artifacts => throw new NotImplementedException();
-		public Rectangle GetPageRect(bool considerRotation) => throw new NotImplementedException();
-		public void AddStamp(Stamp stamp) => throw new NotImplementedException();
+		internal readonly Document Document;
+		internal readonly PdfPage Pdf;
+		internal readonly List<Image> PendingImages = new List<Image>();
+		internal readonly StringBuilder PendingOperators = new StringBuilder();
+
+		internal Page(Document document, PdfPage pdf)
+		{
+			Document = document;
+			Pdf = pdf;
+		}
+
+		public int Number => Document.Pages.IndexOf(this) + 1;
+		public PageInfo PageInfo { get; } = new PageInfo();
+		public Paragraphs Paragraphs => new Paragraphs(this);
+		public Resources Resources => new Resources(this);
+		public OperatorCollection Contents => new OperatorCollection(this);
+		public ArtifactCollection Artifacts => new ArtifactCollection(this);
+
+		public Rectangle GetPageRect(bool considerRotation)
+		{
+			PdfRectangle box = Pdf.MediaBox;
+			return new Rectangle(box.X1, box.Y1, box.X2, box.Y2);
+		}
+
+		public void AddStamp(Stamp stamp) => stamp.Draw(this);
+
+		// Draws the images added as paragraphs at the top left of the margin box and appends the operators added.
+		internal void Flush()
+		{
+			foreach (Image image in PendingImages)
+			{
+				using (XGraphics graphics = XGraphics.FromPdfPage(Pdf))
+				{
+					graphics.DrawImage(PdfSharp.Drawing.XImage.FromStream(new MemoryStream(Shell.ReadAll(image.ImageStream))), PageInfo.Margin.Left, PageInfo.Margin.Top, image.FixWidth, image.FixHeight);
+				}
+			}
+			PendingImages.Clear();
+			if (PendingOperators.Length > 0)
+			{
+				AddContent(false, PendingOperators.ToString());
+				PendingOperators.Clear();
+			}
+		}
+
+		internal void AddContent(bool background, string content)
+		{
+			PdfContent part = background ? Pdf.Contents.PrependContent() : Pdf.Contents.AppendContent();
+			part.CreateStream(Encoding.ASCII.GetBytes(content));
+		}
+
+		// Where the lower-left corner of a w × h mark turned by rotation degrees (counter-clockwise) goes: at
+		// position, or, without one, so that its turned bounds sit at the aligned side or centre of the page, that
+		// far from the edge.
+		internal Point Origin(double w, double h, double rotation, Point position, HorizontalAlignment horizontal, VerticalAlignment vertical, double left, double top, double right, double bottom)
+		{
+			if (position != null)
+			{
+				return position;
+			}
+			double angle = rotation * Math.PI / 180.0, cos = Math.Cos(angle), sin = Math.Sin(angle);
+			double boundsWidth = Math.Abs(w * cos) + Math.Abs(h * sin), boundsHeight = Math.Abs(w * sin) + Math.Abs(h * cos);
+			Rectangle page = GetPageRect(false);
+			double x = horizontal == HorizontalAlignment.Left ? left : horizontal == HorizontalAlignment.Right ? page.Width - right - boundsWidth : (page.Width - boundsWidth) / 2;
+			double y = vertical == VerticalAlignment.Bottom ? bottom : vertical == VerticalAlignment.Top ? page.Height - top - boundsHeight : (page.Height - boundsHeight) / 2;
+			return new Point(x + boundsWidth / 2 - (w * cos - h * sin) / 2, y + boundsHeight / 2 - (w * sin + h * cos) / 2);
+		}
+
+		internal void PutImage(PdfImage image, double w, double h, double rotation, double opacity, bool background, Point origin)
+		{
+			PdfExtGState state = new PdfExtGState(Document.Pdf) { StrokeAlpha = opacity, NonStrokeAlpha = opacity };
+			string stateName = Pdf.Resources.AddExtGState(state);
+			string imageName = Pdf.Resources.AddImage(image);
+			double angle = rotation * Math.PI / 180.0, cos = Math.Cos(angle), sin = Math.Sin(angle);
+			AddContent(background, string.Format(CultureInfo.InvariantCulture, "q {0} gs {1:0.####} {2:0.####} {3:0.####} {4:0.####} {5:0.####} {6:0.####} cm {7} Do Q\n",
+				stateName, w * cos, w * sin, -h * sin, h * cos, origin.X, origin.Y, imageName));
+		}
+
+		internal void PutText(string text, Text.TextState state, Artifact artifact)
+		{
+			using (XGraphics graphics = XGraphics.FromPdfPage(Pdf, artifact.IsBackground ? XGraphicsPdfPageOptions.Prepend : XGraphicsPdfPageOptions.Append))
+			{
+				XFont font = new XFont(state.Font.FontName, state.FontSize);
+				XSize size = graphics.MeasureString(text, font);
+				Point origin = artifact.Origin(this, size.Width, size.Height);
+				XPoint corner = new XPoint(origin.X, Pdf.Height.Point - origin.Y);
+				graphics.RotateAtTransform(-artifact.Rotation, corner);
+				System.Drawing.Color color = state.ForegroundColor.Rgb;
+				XSolidBrush brush = new XSolidBrush(XColor.FromArgb((int)Math.Round(artifact.Opacity * 255), color.R, color.G, color.B));
+				graphics.DrawString(text, font, brush, corner, XStringFormats.BottomLeft);
+			}
+		}
 	}
 
 	public class PageInfo
@@ -70,7 +328,9 @@ namespace Aspose.Pdf
 
 	public class Paragraphs
 	{
-		public void Add(Image paragraph) => throw new NotImplementedException();
+		private readonly Page page;
+		internal Paragraphs(Page page) => this.page = page;
+		public void Add(Image paragraph) => page.PendingImages.Add(paragraph);
 	}
 
 	public class Image
@@ -82,33 +342,137 @@ namespace Aspose.Pdf
 
 	public class Resources
 	{
-		public XImageCollection Images => throw new NotImplementedException();
+		private readonly Page page;
+		internal Resources(Page page) => this.page = page;
+		public XImageCollection Images => new XImageCollection(page);
 	}
 
+	// The image XObjects in the page's resources, 1-based.
 	public class XImageCollection
 	{
-		public int Count => throw new NotImplementedException();
-		public XImage this[int index] => throw new NotImplementedException();
-		public void Add(Stream image) => throw new NotImplementedException();
-		public void Delete() => throw new NotImplementedException();
+		private readonly Page page;
+		internal XImageCollection(Page page) => this.page = page;
+
+		private PdfDictionary XObjects => page.Pdf.Resources.Elements.GetDictionary("/XObject");
+		private List<string> Names => XObjects?.Elements.Keys.Where(k => XObjects.Elements.GetDictionary(k)?.Elements.GetName("/Subtype") == "/Image").ToList() ?? new List<string>();
+
+		public int Count => Names.Count;
+		public XImage this[int index] => new XImage(Names[index - 1].Substring(1), XObjects.Elements.GetDictionary(Names[index - 1]));
+
+		public void Add(Stream image) => page.Pdf.Resources.AddImage(new PdfImage(page.Document.Pdf, PdfSharp.Drawing.XImage.FromStream(image)));
+
+		// Removes every image of the page and the operators that draw them.
+		public void Delete()
+		{
+			List<string> names = Names;
+			names.ForEach(name => XObjects.Elements.Remove(name));
+			CSequence content = ContentReader.ReadContent(page.Pdf);
+			for (int i = content.Count - 1; i >= 0; i--)
+			{
+				if (content[i] is COperator op && op.OpCode.Name == "Do" && op.Operands.Count == 1 && op.Operands[0] is CName name && names.Contains(name.Name))
+				{
+					content.RemoveAt(i);
+				}
+			}
+			page.Pdf.Contents.ReplaceContent(content);
+		}
 	}
 
 	public class XImage
 	{
-		public string Name => throw new NotImplementedException();
-		public void Save(Stream stream, System.Drawing.Imaging.ImageFormat format) => throw new NotImplementedException();
+		private readonly PdfDictionary xobject;
+
+		internal XImage(string name, PdfDictionary xobject)
+		{
+			Name = name;
+			this.xobject = xobject;
+		}
+
+		public string Name { get; }
+
+		public void Save(Stream stream, System.Drawing.Imaging.ImageFormat format)
+		{
+			if (IsJpeg(xobject) && format.Equals(System.Drawing.Imaging.ImageFormat.Jpeg))
+			{
+				stream.Write(xobject.Stream.Value, 0, xobject.Stream.Value.Length);
+				return;
+			}
+			using (Bitmap bitmap = Decode(xobject))
+			{
+				bitmap.Save(stream, format);
+			}
+		}
+
+		private static bool IsJpeg(PdfDictionary image) => image.Elements.GetName("/Filter") == "/DCTDecode";
+
+		// JPEG data as it is; otherwise 8-bit grey or RGB samples, unfiltered by PDFsharp.
+		internal static Bitmap Decode(PdfDictionary image)
+		{
+			if (IsJpeg(image))
+			{
+				return new Bitmap(new MemoryStream(image.Stream.Value));
+			}
+			int width = image.Elements.GetInteger("/Width"), height = image.Elements.GetInteger("/Height");
+			image.Stream.TryUnfilter();
+			byte[] samples = image.Stream.Value;
+			int components = Math.Max(1, Math.Min(3, samples.Length / (width * height)));
+			Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+			System.Drawing.Imaging.BitmapData bits = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+			byte[] row = new byte[bits.Stride];
+			for (int y = 0; y < height; y++)
+			{
+				for (int x = 0; x < width; x++)
+				{
+					int i = (y * width + x) * components;
+					row[x * 3 + 2] = samples[i];
+					row[x * 3 + 1] = samples[i + components / 3];
+					row[x * 3] = samples[i + 2 * (components / 3)];
+				}
+				System.Runtime.InteropServices.Marshal.Copy(row, 0, bits.Scan0 + y * bits.Stride, row.Length);
+			}
+			bitmap.UnlockBits(bits);
+			return bitmap;
+		}
+
+		// Re-encodes an image XObject as JPEG at quality, scaled down to fit maxWidth × maxHeight pixels.
+		internal static void Compress(PdfDictionary image, int quality, int maxWidth, int maxHeight)
+		{
+			using (Bitmap bitmap = Decode(image))
+			{
+				double scale = Math.Min(1.0, Math.Min((double)maxWidth / bitmap.Width, (double)maxHeight / bitmap.Height));
+				using (Bitmap resized = new Bitmap(bitmap, Math.Max(1, (int)(bitmap.Width * scale)), Math.Max(1, (int)(bitmap.Height * scale))))
+				{
+					MemoryStream jpeg = new MemoryStream();
+					Shell.SaveJpeg(resized, jpeg, quality);
+					image.Stream.Value = jpeg.ToArray();
+					image.Elements["/Filter"] = new PdfName("/DCTDecode");
+					image.Elements["/Width"] = new PdfInteger(resized.Width);
+					image.Elements["/Height"] = new PdfInteger(resized.Height);
+					image.Elements["/ColorSpace"] = new PdfName("/DeviceRGB");
+					image.Elements["/BitsPerComponent"] = new PdfInteger(8);
+					image.Elements.Remove("/DecodeParms");
+					image.Elements.Remove("/Decode");
+				}
+			}
+		}
 	}
 
-	public abstract class Operator { }
+	public abstract class Operator
+	{
+		internal abstract string Text { get; }
+	}
 
 	public class OperatorCollection
 	{
-		public void Add(Operator op) => throw new NotImplementedException();
+		private readonly Page page;
+		internal OperatorCollection(Page page) => this.page = page;
+		public void Add(Operator op) => page.PendingOperators.Append(op.Text).Append('\n');
 	}
 
 	public class Matrix
 	{
-		public Matrix(double[] matrixArray) => throw new NotImplementedException();
+		internal readonly double[] Values;
+		public Matrix(double[] matrixArray) => Values = matrixArray;
 	}
 
 	public class Rectangle
@@ -120,6 +484,7 @@ namespace Aspose.Pdf
 			URX = urx;
 			URY = ury;
 		}
+
 		public double LLX { get; }
 		public double LLY { get; }
 		public double URX { get; }
@@ -135,14 +500,17 @@ namespace Aspose.Pdf
 			X = x;
 			Y = y;
 		}
+
 		public double X { get; }
 		public double Y { get; }
 	}
 
 	public class Color
 	{
-		public static Color DarkRed => throw new NotImplementedException();
-		public static Color FromRgb(System.Drawing.Color color) => throw new NotImplementedException();
+		internal readonly System.Drawing.Color Rgb;
+		private Color(System.Drawing.Color rgb) => Rgb = rgb;
+		public static Color DarkRed => new Color(System.Drawing.Color.DarkRed);
+		public static Color FromRgb(System.Drawing.Color color) => new Color(System.Drawing.Color.FromArgb(color.R, color.G, color.B));
 	}
 
 	public abstract class Artifact
@@ -157,22 +525,61 @@ namespace Aspose.Pdf
 		public double RightMargin { get; set; }
 		public double BottomMargin { get; set; }
 		public Point Position { get; set; }
+
+		internal Point Origin(Page page, double w, double h) => page.Origin(w, h, Rotation, Position, ArtifactHorizontalAlignment, ArtifactVerticalAlignment, LeftMargin, TopMargin, RightMargin, BottomMargin);
+
+		// An image a point a pixel, made smaller to fit the page where asked.
+		internal void DrawImage(Page page, byte[] data, bool fit)
+		{
+			PdfImage image = page.Document.Image(data);
+			Rectangle rect = page.GetPageRect(false);
+			double w = image.Image.PixelWidth, h = image.Image.PixelHeight;
+			double scale = fit ? Math.Min(1.0, Math.Min(rect.Width / w, rect.Height / h)) : 1.0;
+			page.PutImage(image, w * scale, h * scale, Rotation, Opacity, IsBackground, Origin(page, w * scale, h * scale));
+		}
+
+		internal abstract void Draw(Page page);
 	}
 
 	public class WatermarkArtifact : Artifact
 	{
-		public void SetTextAndState(string text, Text.TextState textState) => throw new NotImplementedException();
-		public void SetImage(Stream imageStream) => throw new NotImplementedException();
+		private string text;
+		private Text.TextState textState;
+		private byte[] image;
+
+		public void SetTextAndState(string text, Text.TextState textState)
+		{
+			this.text = text;
+			this.textState = textState;
+		}
+
+		public void SetImage(Stream imageStream) => image = Shell.ReadAll(imageStream);
+
+		internal override void Draw(Page page)
+		{
+			if (image != null)
+			{
+				DrawImage(page, image, false);
+			}
+			else
+			{
+				page.PutText(text, textState, this);
+			}
+		}
 	}
 
 	public class BackgroundArtifact : Artifact
 	{
 		public Stream BackgroundImage { get; set; }
+		internal override void Draw(Page page) => DrawImage(page, Shell.ReadAll(BackgroundImage), true);
 	}
 
+	// Each artifact is drawn as it stands when it is added.
 	public class ArtifactCollection
 	{
-		public void Add(Artifact artifact) => throw new NotImplementedException();
+		private readonly Page page;
+		internal ArtifactCollection(Page page) => this.page = page;
+		public void Add(Artifact artifact) => artifact.Draw(page);
 	}
 
 	public abstract class Stamp
@@ -187,17 +594,41 @@ namespace Aspose.Pdf
 		public double BottomMargin { get; set; }
 		public Rotation Rotate { get; set; }
 		public double Opacity { get; set; } = 1.0;
+		internal abstract void Draw(Page page);
 	}
 
 	public class ImageStamp : Stamp
 	{
-		public ImageStamp(string imageFile) => throw new NotImplementedException();
-		public double Width => throw new NotImplementedException();
+		private readonly byte[] image;
+		private readonly int pixelWidth, pixelHeight;
+
+		public ImageStamp(string imageFile)
+		{
+			image = File.ReadAllBytes(imageFile);
+			using (System.Drawing.Image picture = System.Drawing.Image.FromStream(new MemoryStream(image)))
+			{
+				pixelWidth = picture.Width;
+				pixelHeight = picture.Height;
+			}
+		}
+
+		public double Width => pixelWidth * Zoom;
+
+		internal override void Draw(Page page)
+		{
+			double height = pixelHeight * Zoom, rotation = 90.0 * (int)Rotate;
+			Point origin = page.Origin(Width, height, rotation, null, HorizontalAlignment, VerticalAlignment, LeftMargin, TopMargin, RightMargin, BottomMargin);
+			page.PutImage(page.Document.Image(image), Width, height, rotation, Opacity, Background, origin);
+		}
 	}
 
 	public class Form
 	{
-		public Forms.Field[] Fields => throw new NotImplementedException();
+		private readonly Document document;
+		internal Form(Document document) => this.document = document;
+
+		public Forms.Field[] Fields => document.Pdf.Internals.Catalog.Elements.GetDictionary("/AcroForm")?.Elements.GetArray("/Fields")?.Elements
+			.Select(item => new Forms.Field(document.Pdf, (PdfDictionary)((PdfReference)item).Value)).ToArray() ?? new Forms.Field[0];
 	}
 }
 
@@ -205,33 +636,109 @@ namespace Aspose.Pdf.Forms
 {
 	public class Field
 	{
-		public void Flatten() => throw new NotImplementedException();
+		private readonly PdfDocument pdf;
+		private readonly PdfDictionary field;
+
+		internal Field(PdfDocument pdf, PdfDictionary field)
+		{
+			this.pdf = pdf;
+			this.field = field;
+		}
+
+		// Draws each widget's normal appearance into its page's content, then drops the widgets and the field.
+		public void Flatten()
+		{
+			PdfArray kids = field.Elements.GetArray("/Kids");
+			IEnumerable<PdfDictionary> widgets = kids == null ? new[] { field } : kids.Elements.Select(k => (PdfDictionary)((PdfReference)k).Value);
+			foreach (PdfDictionary widget in widgets)
+			{
+				foreach (PdfPage page in pdf.Pages)
+				{
+					PdfArray annots = page.Elements.GetArray("/Annots");
+					int index = annots?.Elements.ToList().FindIndex(a => (a as PdfReference)?.Value == widget) ?? -1;
+					if (index < 0)
+					{
+						continue;
+					}
+					annots.Elements.RemoveAt(index);
+					PdfDictionary appearance = widget.Elements.GetDictionary("/AP")?.Elements.GetDictionary("/N");
+					if (appearance?.Stream == null)
+					{
+						continue;
+					}
+					appearance.Elements["/Subtype"] = new PdfName("/Form");
+					PdfDictionary xobjects = page.Resources.Elements.GetDictionary("/XObject");
+					if (xobjects == null)
+					{
+						page.Resources.Elements["/XObject"] = xobjects = new PdfDictionary(pdf);
+					}
+					string name = "/Flat" + xobjects.Elements.Count;
+					xobjects.Elements[name] = appearance.Reference;
+					PdfRectangle rect = widget.Elements.GetRectangle("/Rect");
+					page.Contents.AppendContent().CreateStream(Encoding.ASCII.GetBytes(string.Format(CultureInfo.InvariantCulture, "q 1 0 0 1 {0} {1} cm {2} Do Q\n", rect.X1, rect.Y1, name)));
+				}
+			}
+			PdfArray fields = pdf.Internals.Catalog.Elements.GetDictionary("/AcroForm").Elements.GetArray("/Fields");
+			fields.Elements.RemoveAt(fields.Elements.ToList().FindIndex(f => (f as PdfReference)?.Value == field));
+		}
 	}
 }
 
 namespace Aspose.Pdf.Operators
 {
-	public class GSave : Operator { }
-	public class GRestore : Operator { }
+	public class GSave : Operator
+	{
+		internal override string Text => "q";
+	}
+
+	public class GRestore : Operator
+	{
+		internal override string Text => "Q";
+	}
 
 	public class ConcatenateMatrix : Operator
 	{
-		public ConcatenateMatrix(Matrix matrix) => throw new NotImplementedException();
+		private readonly Matrix matrix;
+		public ConcatenateMatrix(Matrix matrix) => this.matrix = matrix;
+		internal override string Text => string.Join(" ", matrix.Values.Select(v => v.ToString(CultureInfo.InvariantCulture))) + " cm";
 	}
 
 	public class Do : Operator
 	{
-		public Do(string name) => throw new NotImplementedException();
+		private readonly string name;
+		public Do(string name) => this.name = name;
+		internal override string Text => "/" + name + " Do";
 	}
 }
 
 namespace Aspose.Pdf.Text
 {
-	public class Font { }
+	public class Font
+	{
+		internal Font(string fontName) => FontName = fontName;
+		internal string FontName { get; }
+	}
 
 	public static class FontRepository
 	{
-		public static Font FindFont(string fontName) => throw new NotImplementedException();
+		static FontRepository()
+		{
+			if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+			{
+				PdfSharp.Fonts.GlobalFontSettings.FontResolver = new FontconfigResolver();
+			}
+		}
+
+		public static Font FindFont(string fontName) => new Font(fontName);
+	}
+
+	// Gives PDFsharp the TrueType file that fontconfig matches to a family name.
+	internal class FontconfigResolver : PdfSharp.Fonts.IFontResolver
+	{
+		public PdfSharp.Fonts.FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic) =>
+			new PdfSharp.Fonts.FontResolverInfo(familyName + (isBold ? ":bold" : "") + (isItalic ? ":italic" : ""));
+
+		public byte[] GetFont(string faceName) => File.ReadAllBytes(Shell.Run("fc-match", "-f %{file} \"" + faceName + ":fontformat=TrueType\""));
 	}
 
 	public class TextState
@@ -253,13 +760,24 @@ namespace Aspose.Pdf.Facades
 
 	public class PdfFileInfo
 	{
-		public PdfFileInfo(string inputFile) => throw new NotImplementedException();
-		public bool IsEncrypted => throw new NotImplementedException();
+		// A PDF is encrypted when its trailer names an /Encrypt dictionary.
+		public PdfFileInfo(string inputFile) => IsEncrypted = Regex.IsMatch(Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(inputFile)), @"/Encrypt\s*(\d+\s+\d+\s+R|<<)");
+		public bool IsEncrypted { get; }
 	}
 
 	public class PdfFileEditor
 	{
-		public bool Insert(string inputFile, int insertLocation, string portFile, int startPage, int endPage, string outputFile) => throw new NotImplementedException();
+		public bool Insert(string inputFile, int insertLocation, string portFile, int startPage, int endPage, string outputFile)
+		{
+			PdfDocument input = PdfReader.Open(new MemoryStream(File.ReadAllBytes(inputFile)), PdfDocumentOpenMode.Modify);
+			PdfDocument port = PdfReader.Open(new MemoryStream(File.ReadAllBytes(portFile)), PdfDocumentOpenMode.Import);
+			for (int i = startPage; i <= endPage; i++)
+			{
+				input.InsertPage(insertLocation - 1 + i - startPage, port.Pages[i - 1]);
+			}
+			input.Save(outputFile);
+			return true;
+		}
 	}
 }
 
@@ -268,19 +786,38 @@ namespace Aspose.Pdf.Devices
 	public class Resolution
 	{
 		public Resolution(int value) => Value = value;
-		public int Value { get; }
+		internal int Value { get; }
 	}
 
-	public class PngDevice
+	// Renders one page with poppler's pdftoppm and copies the image into the stream.
+	public abstract class ImageDevice
 	{
-		public PngDevice(Resolution resolution) => throw new NotImplementedException();
-		public void Process(Page page, Stream output) => throw new NotImplementedException();
+		private readonly string options;
+		private readonly string extension;
+
+		protected ImageDevice(string options, string extension)
+		{
+			this.options = options;
+			this.extension = extension;
+		}
+
+		public void Process(Page page, Stream output)
+		{
+			string prefix = Path.Combine(Shell.NewTempDir(), "page");
+			Shell.Run("pdftoppm", options + " -f " + page.Number + " -l " + page.Number + " -singlefile \"" + page.Document.RenderedFile() + "\" \"" + prefix + "\"");
+			byte[] image = File.ReadAllBytes(prefix + extension);
+			output.Write(image, 0, image.Length);
+		}
 	}
 
-	public class JpegDevice
+	public class PngDevice : ImageDevice
 	{
-		public JpegDevice(Resolution resolution, int quality) => throw new NotImplementedException();
-		public void Process(Page page, Stream output) => throw new NotImplementedException();
+		public PngDevice(Resolution resolution) : base("-png -r " + resolution.Value, ".png") { }
+	}
+
+	public class JpegDevice : ImageDevice
+	{
+		public JpegDevice(Resolution resolution, int quality) : base("-jpeg -jpegopt quality=" + quality + " -r " + resolution.Value, ".jpg") { }
 	}
 }
 
