@@ -170,6 +170,7 @@ internal class Module1
 					pdfSaveOptions.PageIndex = 0;
 					pdfSaveOptions.PageCount = limitPages;
 				}
+				pdfSaveOptions.PageSavingCallback = new HandlePageSavingCallback { PageCount = (limitPages != 0) ? limitPages : pageCount };
 				document.UpdatePageLayout();
 				document.Save(text2, pdfSaveOptions);
 			}
