@@ -1,7 +1,12 @@
-// Stand-in for Aspose.Cells: a Workbook holds an .xlsx worked on with ClosedXML; .xls, .html and PDF output are
-// handed to LibreOffice.
+// Stand-in for Aspose.Cells: a Workbook holds an .xlsx worked on with ClosedXML; .xls and .html in, and every other
+// format out (PDF among them), are handed to LibreOffice.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using ClosedXML.Excel;
+using ClosedXML.Excel.Drawings;
 
 namespace Aspose.Cells
 {
@@ -12,10 +17,80 @@ namespace Aspose.Cells
 
 	public class Workbook
 	{
-		public Workbook(string file) => throw new NotImplementedException();
-		public WorksheetCollection Worksheets => throw new NotImplementedException();
-		public void Save(string fileName) => throw new NotImplementedException();
-		public void Save(string fileName, PdfSaveOptions saveOptions) => throw new NotImplementedException();
+		internal readonly XLWorkbook Book;
+
+		// .xlsx as it is; an HTML page is read as a spreadsheet, anything else converted as LibreOffice reads it.
+		public Workbook(string file)
+		{
+			string extension = Path.GetExtension(file).ToLowerInvariant();
+			if (extension != ".xlsx")
+			{
+				file = Shell.Convert(file, "xlsx:\"Calc MS Excel 2007 XML\"", ".xlsx", extension == ".html" || extension == ".htm" ? "--infilter=\"HTML (StarCalc)\"" : "");
+			}
+			Book = new XLWorkbook(new MemoryStream(File.ReadAllBytes(file)));
+		}
+
+		public WorksheetCollection Worksheets => new WorksheetCollection(Book);
+
+		public void Save(string fileName)
+		{
+			string extension = Path.GetExtension(fileName).ToLowerInvariant();
+			if (extension == ".xlsx")
+			{
+				SaveAs(fileName);
+				return;
+			}
+			Copy(Convert(extension.TrimStart('.'), extension), fileName);
+		}
+
+		// Each sheet on one page (LibreOffice's SinglePageSheets); only pages PageIndex.. (PageCount of them) are
+		// written, and the callback hears of each.
+		public void Save(string fileName, PdfSaveOptions saveOptions)
+		{
+			string pdf = Convert(saveOptions.OnePagePerSheet ? "\"pdf:calc_pdf_Export:{\\\"SinglePageSheets\\\":{\\\"type\\\":\\\"boolean\\\",\\\"value\\\":\\\"true\\\"}}\"" : "pdf", ".pdf");
+			PdfSharp.Pdf.PdfDocument laidOut = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+			PdfSharp.Pdf.PdfDocument written = new PdfSharp.Pdf.PdfDocument();
+			int count = Math.Min(saveOptions.PageCount, laidOut.PageCount - saveOptions.PageIndex);
+			for (int i = saveOptions.PageIndex; i < saveOptions.PageIndex + count; i++)
+			{
+				saveOptions.PageSavingCallback?.PageStartSaving(new Rendering.PageStartSavingArgs { PageIndex = i, PageCount = count });
+				written.AddPage(laidOut.Pages[i]);
+				saveOptions.PageSavingCallback?.PageEndSaving(new Rendering.PageEndSavingArgs { PageIndex = i, PageCount = count });
+			}
+			written.Save(fileName);
+		}
+
+		private string Convert(string format, string extension)
+		{
+			string file = Path.Combine(Shell.NewTempDir(), "workbook.xlsx");
+			SaveAs(file);
+			return Shell.Convert(file, format, extension);
+		}
+
+		// ClosedXML keeps the anchor of a picture deleted from a loaded sheet, pointing at an image it no longer
+		// writes; such anchors are dropped so that the file opens.
+		private void SaveAs(string file)
+		{
+			Book.SaveAs(file);
+			using (SpreadsheetDocument document = SpreadsheetDocument.Open(file, true))
+			{
+				foreach (DrawingsPart drawings in document.WorkbookPart.WorksheetParts.Select(w => w.DrawingsPart).Where(d => d != null))
+				{
+					HashSet<string> ids = new HashSet<string>(drawings.Parts.Select(p => p.RelationshipId));
+					drawings.WorksheetDrawing.Descendants<DocumentFormat.OpenXml.Drawing.Blip>().Where(b => !ids.Contains(b.Embed?.Value)).ToList()
+						.ForEach(b => b.Ancestors().First(a => a.Parent is DocumentFormat.OpenXml.Drawing.Spreadsheet.WorksheetDrawing).Remove());
+				}
+			}
+		}
+
+		private static void Copy(string from, string to)
+		{
+			if (File.Exists(to))
+			{
+				File.Delete(to);
+			}
+			File.Copy(from, to);
+		}
 	}
 
 	public class PdfSaveOptions
@@ -29,46 +104,87 @@ namespace Aspose.Cells
 
 	public class WorksheetCollection
 	{
-		public int Count => throw new NotImplementedException();
-		public Worksheet this[int index] => throw new NotImplementedException();
+		private readonly XLWorkbook book;
+		internal WorksheetCollection(XLWorkbook book) => this.book = book;
+		public int Count => book.Worksheets.Count;
+		public Worksheet this[int index] => new Worksheet(book.Worksheet(index + 1));
 	}
 
 	public class Worksheet
 	{
-		public PictureCollection Pictures => throw new NotImplementedException();
+		private readonly IXLWorksheet sheet;
+		internal Worksheet(IXLWorksheet sheet) => this.sheet = sheet;
+		public PictureCollection Pictures => new PictureCollection(sheet);
 	}
 
 	public class PictureCollection
 	{
-		public int Count => throw new NotImplementedException();
-		public Drawing.Picture this[int index] => throw new NotImplementedException();
-		public void RemoveAt(int index) => throw new NotImplementedException();
-		public int Add(int upperLeftRow, int upperLeftColumn, string fileName) => throw new NotImplementedException();
+		private readonly IXLWorksheet sheet;
+		internal PictureCollection(IXLWorksheet sheet) => this.sheet = sheet;
+
+		public int Count => sheet.Pictures.Count;
+		public Drawing.Picture this[int index] => new Drawing.Picture(sheet.Pictures.ElementAt(index));
+		public void RemoveAt(int index) => sheet.Pictures.ElementAt(index).Delete();
+
+		// Places the picture with its upper-left corner at that (0-based) cell, at its own size.
+		public int Add(int upperLeftRow, int upperLeftColumn, string fileName)
+		{
+			using (FileStream stream = File.OpenRead(fileName))
+			{
+				sheet.AddPicture(stream).MoveTo(sheet.Cell(upperLeftRow + 1, upperLeftColumn + 1));
+			}
+			return sheet.Pictures.Count - 1;
+		}
 	}
 
 	public class FileFormatInfo
 	{
-		public bool IsEncrypted { get; internal set; }
+		internal FileFormatInfo(bool isEncrypted) => IsEncrypted = isEncrypted;
+		public bool IsEncrypted { get; }
 	}
 
 	public static class FileFormatUtil
 	{
-		public static FileFormatInfo DetectFileFormat(string fileName) => throw new NotImplementedException();
+		public static FileFormatInfo DetectFileFormat(string fileName) => new FileFormatInfo(Shell.IsEncryptedOffice(fileName));
 	}
 }
 
 namespace Aspose.Cells.Drawing
 {
-	public enum ImageType { Unknown, Emf, Wmf, Pict, Jpeg, Png, Bmp, Gif }
+	public enum ImageType { Unknown, Emf, Wmf, Pict, Jpeg, Png, Bmp, Gif, Tiff }
 
 	public class Picture
 	{
-		public ImageType ImageType => throw new NotImplementedException();
-		public int UpperLeftRow => throw new NotImplementedException();
-		public int UpperLeftColumn => throw new NotImplementedException();
-		public int LowerRightRow => throw new NotImplementedException();
-		public int LowerRightColumn => throw new NotImplementedException();
-		public bool ToImage(string imageFile, Rendering.ImageOrPrintOptions options) => throw new NotImplementedException();
+		private readonly IXLPicture picture;
+		internal Picture(IXLPicture picture) => this.picture = picture;
+
+		public ImageType ImageType => Enum.TryParse(picture.Format.ToString(), true, out ImageType type) ? type : ImageType.Unknown;
+		public int UpperLeftRow => picture.TopLeftCell.Address.RowNumber - 1;
+		public int UpperLeftColumn => picture.TopLeftCell.Address.ColumnNumber - 1;
+		public int LowerRightRow => Walk(picture.TopLeftCell.Address.RowNumber, picture.Top + picture.Height, r => picture.Worksheet.Row(r).Height * 96 / 72) - 1;
+		public int LowerRightColumn => Walk(picture.TopLeftCell.Address.ColumnNumber, picture.Left + picture.Width, c => picture.Worksheet.Column(c).Width * 7 + 5) - 1;
+
+		// The row or column where a picture that reaches that many pixels past the start of its first one ends.
+		private static int Walk(int first, double reach, Func<int, double> pixels)
+		{
+			int at = first;
+			for (double edge = pixels(first); edge < reach; edge += pixels(++at))
+			{
+			}
+			return at;
+		}
+
+		// The picture written in the options' ImageFormat.
+		public bool ToImage(string imageFile, Rendering.ImageOrPrintOptions options)
+		{
+			picture.ImageStream.Position = 0;
+			using (System.Drawing.Image image = System.Drawing.Image.FromStream(picture.ImageStream))
+			using (FileStream output = File.Create(imageFile))
+			{
+				image.Save(output, options.ImageFormat);
+			}
+			return true;
+		}
 	}
 }
 

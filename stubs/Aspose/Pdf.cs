@@ -413,7 +413,7 @@ namespace Aspose.Pdf
 				return new Bitmap(new MemoryStream(image.Stream.Value));
 			}
 			int width = image.Elements.GetInteger("/Width"), height = image.Elements.GetInteger("/Height");
-			image.Stream.TryUnfilter();
+			image.Stream.TryUncompress();
 			byte[] samples = image.Stream.Value;
 			int components = Math.Max(1, Math.Min(3, samples.Length / (width * height)));
 			Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);

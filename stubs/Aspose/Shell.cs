@@ -63,13 +63,13 @@ namespace Aspose
 		}
 
 		// Converts a file with LibreOffice (one call at a time, with its own profile) and returns the new file's path.
-		internal static string Convert(string file, string format, string extension)
+		internal static string Convert(string file, string format, string extension, string options = "")
 		{
 			string dir = NewTempDir();
 			string profile = "file://" + Path.Combine(Path.GetTempPath(), "aspose-soffice-profile");
 			lock (officeLock)
 			{
-				Run("soffice", "-env:UserInstallation=" + profile + " --headless --convert-to " + format + " --outdir \"" + dir + "\" \"" + Path.GetFullPath(file) + "\"");
+				Run("soffice", "-env:UserInstallation=" + profile + " --headless " + options + " --convert-to " + format + " --outdir \"" + dir + "\" \"" + Path.GetFullPath(file) + "\"");
 			}
 			string result = Path.Combine(dir, Path.GetFileNameWithoutExtension(file) + extension);
 			if (!File.Exists(result))
