@@ -48,16 +48,11 @@ namespace Aspose.Cells
 		public void Save(string fileName, PdfSaveOptions saveOptions)
 		{
 			string pdf = Convert(saveOptions.OnePagePerSheet ? "\"pdf:calc_pdf_Export:{\\\"SinglePageSheets\\\":{\\\"type\\\":\\\"boolean\\\",\\\"value\\\":\\\"true\\\"}}\"" : "pdf", ".pdf");
-			PdfSharp.Pdf.PdfDocument laidOut = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
-			PdfSharp.Pdf.PdfDocument written = new PdfSharp.Pdf.PdfDocument();
-			int count = Math.Min(saveOptions.PageCount, laidOut.PageCount - saveOptions.PageIndex);
-			for (int i = saveOptions.PageIndex; i < saveOptions.PageIndex + count; i++)
+			Shell.CopyPages(pdf, fileName, saveOptions.PageIndex, saveOptions.PageCount, (i, count) =>
 			{
 				saveOptions.PageSavingCallback?.PageStartSaving(new Rendering.PageStartSavingArgs { PageIndex = i, PageCount = count });
-				written.AddPage(laidOut.Pages[i]);
 				saveOptions.PageSavingCallback?.PageEndSaving(new Rendering.PageEndSavingArgs { PageIndex = i, PageCount = count });
-			}
-			written.Save(fileName);
+			});
 		}
 
 		private string Convert(string format, string extension)

@@ -55,6 +55,21 @@ namespace Aspose
 			image.Save(stream, codec, parameters);
 		}
 
+		// Writes count pages of a PDF (fewer where it ends first) from page index first on, telling each() of every
+		// page as it goes with its index and the number written.
+		internal static void CopyPages(string pdf, string fileName, int first, int count, Action<int, int> each)
+		{
+			PdfSharp.Pdf.PdfDocument laidOut = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+			PdfSharp.Pdf.PdfDocument written = new PdfSharp.Pdf.PdfDocument();
+			count = Math.Min(count, laidOut.PageCount - first);
+			for (int i = first; i < first + count; i++)
+			{
+				written.AddPage(laidOut.Pages[i]);
+				each(i, count);
+			}
+			written.Save(fileName);
+		}
+
 		internal static string NewTempDir()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "aspose-" + Guid.NewGuid().ToString("N"));

@@ -223,14 +223,7 @@ namespace Aspose.Words
 				Save(fileName, SaveFormat.Docx);
 				return;
 			}
-			PdfSharp.Pdf.PdfDocument laidOut = PdfSharp.Pdf.IO.PdfReader.Open(Layout(), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
-			PdfSharp.Pdf.PdfDocument written = new PdfSharp.Pdf.PdfDocument();
-			for (int i = pdf.PageIndex; i < laidOut.PageCount && i - pdf.PageIndex < pdf.PageCount; i++)
-			{
-				pdf.PageSavingCallback?.PageSaving(new Saving.PageSavingArgs { PageIndex = i });
-				written.AddPage(laidOut.Pages[i]);
-			}
-			written.Save(fileName);
+			Shell.CopyPages(Layout(), fileName, pdf.PageIndex, pdf.PageCount, (i, count) => pdf.PageSavingCallback?.PageSaving(new Saving.PageSavingArgs { PageIndex = i }));
 		}
 	}
 

@@ -28,13 +28,16 @@ internal static class Samples
 		}
 	}
 
-	// An A4 PDF whose page n carries a bar n × 10 points wide; with an image, page 1 also draws it.
-	public static string Pdf(string dir, string name, int pages, string image = null)
+	// An A4 PDF (or pages of the size given) whose page n carries a bar n × 10 points wide; with an image, page 1
+	// also draws it.
+	public static string Pdf(string dir, string name, int pages, string image = null, double width = 595, double height = 842)
 	{
 		PdfDocument document = new PdfDocument();
 		for (int i = 1; i <= pages; i++)
 		{
 			PdfPage page = document.AddPage();
+			page.Width = XUnit.FromPoint(width);
+			page.Height = XUnit.FromPoint(height);
 			using (XGraphics graphics = XGraphics.FromPdfPage(page))
 			{
 				graphics.DrawRectangle(XBrushes.Gray, 50, 50, 10 * i, 20);
