@@ -833,7 +833,7 @@ internal class Module1
 						document2 = new Aspose.Pdf.Document();
 						num++;
 					}
-					if (number == document.Pages.Count)
+					if (number == document.Pages.Count && number % pageCount != 0)
 					{
 						document2.Save(text2 + "\\" + fileStem + "+爱拍PDF拆分+" + num + ".pdf");
 					}

@@ -66,10 +66,9 @@ namespace Aspose.Pdf
 
 		public void Save(string outputFileName)
 		{
-			using (FileStream stream = File.Create(outputFileName))
-			{
-				Save(stream, SaveFormat.Pdf);
-			}
+			MemoryStream stream = new MemoryStream();
+			Save(stream, SaveFormat.Pdf);
+			File.WriteAllBytes(outputFileName, stream.ToArray());
 		}
 
 		public void Save(Stream outputStream, SaveFormat format)

@@ -42,6 +42,9 @@ public class PdfDocumentTests
 		string src = Samples.Pdf(dir, "book.pdf", 10), outDir = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
 		Assert.Equal(0, Module1.SplitMultiplePDF(S(src), S(outDir), 4));
 		Assert.Equal(new[] { 4, 4, 2 }, Enumerable.Range(1, 3).Select(n => Samples.PdfPages(Path.Combine(outDir, "book+爱拍PDF拆分+" + n + ".pdf"))));
+		string even = Directory.CreateDirectory(Path.Combine(dir, "even")).FullName;
+		Assert.Equal(0, Module1.SplitMultiplePDF(S(src), S(even), 5));
+		Assert.Equal(new[] { 5, 5 }, Directory.GetFiles(even).OrderBy(f => f).Select(Samples.PdfPages));
 		Assert.Equal(-1, Module1.SplitMultiplePDF(S(src), S(outDir), 0));
 	}
 
