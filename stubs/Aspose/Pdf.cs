@@ -822,7 +822,7 @@ namespace Aspose.Pdf.Devices
 
 namespace Aspose.Pdf.Optimization
 {
-	public enum ImageCompressionVersion { Standard, Fast, Mixed, Flate }
+	public enum ImageCompressionVersion { }
 
 	public class ImageCompressionOptions
 	{

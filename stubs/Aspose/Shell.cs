@@ -70,10 +70,28 @@ namespace Aspose
 			written.Save(fileName);
 		}
 
+		private static readonly System.Collections.Concurrent.ConcurrentBag<string> tempDirs = new System.Collections.Concurrent.ConcurrentBag<string>();
+
+		static Shell() => AppDomain.CurrentDomain.ProcessExit += (sender, args) =>
+		{
+			foreach (string dir in tempDirs)
+			{
+				try
+				{
+					Directory.Delete(dir, true);
+				}
+				catch (IOException)
+				{
+				}
+			}
+		};
+
+		// A folder for one piece of work, removed when the process ends.
 		internal static string NewTempDir()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "aspose-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
+			tempDirs.Add(dir);
 			return dir;
 		}
 

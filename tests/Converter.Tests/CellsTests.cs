@@ -36,19 +36,9 @@ public class CellsTests
 		string src = Xlsx("in.xlsx"), all = Path.Combine(dir, "all.pdf"), two = Path.Combine(dir, "two.pdf");
 		Assert.Equal(0, Module1.XLSToPDF(S(src), S(all), 0));
 		Assert.Equal(3, Samples.PdfPages(all));
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
-		{
-			Assert.Equal(0, Module1.XLSToPDF(S(src), S(two), 2));
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
+		string printed = Printed(() => Assert.Equal(0, Module1.XLSToPDF(S(src), S(two), 2)));
 		Assert.Equal(2, Samples.PdfPages(two));
-		Assert.Contains("End saving page index 1 of pages 2\n100% file converted", output.ToString().Replace("\r", ""));
+		Assert.Contains("End saving page index 1 of pages 2\n100% file converted", printed);
 		using (var pdf = UglyToad.PdfPig.PdfDocument.Open(two))
 		{
 			Assert.Contains("Column 30", pdf.GetPage(2).Text.Replace("Column30", "Column 30"));

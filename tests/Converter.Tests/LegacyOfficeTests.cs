@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -8,12 +7,6 @@ using static Native;
 public class LegacyOfficeTests
 {
 	private readonly string dir = NewDir();
-
-	private string Convert(string file, string format, string infilter = "")
-	{
-		Process.Start(new ProcessStartInfo("soffice", "-env:UserInstallation=file://" + dir + "/profile --headless " + infilter + " --convert-to " + format + " --outdir " + dir + " " + file) { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
-		return Path.ChangeExtension(file, format);
-	}
 
 	// Rewrites one stream of a compound file.
 	private static void Edit(string file, string name, Func<byte[], byte[]> change)
@@ -35,7 +28,7 @@ public class LegacyOfficeTests
 		string txt = Path.Combine(dir, "text.txt"), csv = Path.Combine(dir, "sheet.csv");
 		File.WriteAllText(txt, "words");
 		File.WriteAllText(csv, "1,2\n3,4\n");
-		string doc = Convert(txt, "doc"), xls = Convert(csv, "xls"), ppt = Convert(Samples.Pdf(dir, "slides.pdf", 2), "ppt", "--infilter=impress_pdf_import");
+		string doc = Samples.Office(txt, "doc"), xls = Samples.Office(csv, "xls"), ppt = Samples.Office(Samples.Pdf(dir, "slides.pdf", 2), "ppt", "--infilter=impress_pdf_import");
 		Assert.Equal(new[] { 0, 0, 0 }, new[] { doc, xls, ppt }.Select(f => Module1.FileIsEncrypted(S(f))));
 		Assert.Equal(new[] { 1, 1, 2 }, new[] { doc, xls, ppt }.Select(f => Module1.GetFilePages(S(f))));
 		// fEncrypted is bit 0 of byte 11 in the FIB; FILEPASS (0x002F, XOR) follows the BOF record.

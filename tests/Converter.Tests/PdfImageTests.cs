@@ -86,7 +86,7 @@ public class PdfImageTests
 		using (var pdf = UglyToad.PdfPig.PdfDocument.Open(des))
 		{
 			Assert.False(pdf.TryGetForm(out var form) && form.Fields.Count > 0);
-			Assert.Empty(pdf.GetPage(1).ExperimentalAccess.GetAnnotations());
+			Assert.Empty(pdf.GetPage(1).GetAnnotations());
 		}
 		// The red appearance of the field at (100, 700) is now drawn in the page itself.
 		Assert.Equal(0, Module1.ConvertPDFPagesToPNG(S(des), S(pages), 1));

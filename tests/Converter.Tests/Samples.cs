@@ -52,5 +52,13 @@ internal static class Samples
 		return path;
 	}
 
+	// Converts a file with LibreOffice (its own profile beside the file) and returns the new file's path.
+	public static string Office(string file, string format, string infilter = "")
+	{
+		string dir = Path.GetDirectoryName(file);
+		System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("soffice", "-env:UserInstallation=file://" + dir + "/profile --headless " + infilter + " --convert-to " + format + " --outdir " + dir + " " + file) { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+		return Path.ChangeExtension(file, format);
+	}
+
 	public static int PdfPages(string path) => PdfSharp.Pdf.IO.PdfReader.Open(path, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount;
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
@@ -15,27 +14,16 @@ public class SlidesTests
 	private string Pptx()
 	{
 		string pdf = Samples.Pdf(dir, "deck.pdf", 3, Samples.Picture(dir, "pic.png", 400, 300, ImageFormat.Png), 720, 540);
-		Process.Start(new ProcessStartInfo("soffice", "-env:UserInstallation=file://" + dir + "/profile --headless --infilter=impress_pdf_import --convert-to pptx --outdir " + dir + " " + pdf) { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
-		return Path.Combine(dir, "deck.pptx");
+		return Samples.Office(pdf, "pptx", "--infilter=impress_pdf_import");
 	}
 
 	[Fact]
 	public unsafe void PPTToPDFWritesAllOrTheFirstSlides()
 	{
 		string src = Pptx(), all = Path.Combine(dir, "all.pdf"), two = Path.Combine(dir, "two.pdf");
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
-		{
-			Assert.Equal(0, Module1.PPTToPDF(S(src), S(all), 0));
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
+		string printed = Printed(() => Assert.Equal(0, Module1.PPTToPDF(S(src), S(all), 0)));
 		Assert.Equal(3, Samples.PdfPages(all));
-		Assert.EndsWith("100% file converted", output.ToString().Trim());
+		Assert.Equal("33% file converted\n67% file converted\n100% file converted", printed.Trim());
 		Assert.Equal(0, Module1.PPTToPDF(S(src), S(two), 2));
 		Assert.Equal(2, Samples.PdfPages(two));
 		using (var pdf = UglyToad.PdfPig.PdfDocument.Open(two))

@@ -65,21 +65,10 @@ public class WordsTests
 	{
 		string src = Docx("in.docx", "one", "\f", "two", "\f", "three"), des = Path.Combine(dir, "out.pdf");
 		Assert.Equal(3, Module1.GetFilePages(S(src)));
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
-		{
-			Assert.Equal(0, Module1.DOCToPDF(S(src), S(des), 2));
-			Assert.Equal(-1, Module1.DOCToPDF(S(src), S(des + "x"), 4));
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
+		string printed = Printed(() => Assert.Equal(0, Module1.DOCToPDF(S(src), S(des), 2)));
 		Assert.Equal(2, Samples.PdfPages(des));
-		Assert.Contains("Start saving pdf page 2\n100% file converted", output.ToString().Replace("\r", ""));
-		Assert.Contains("limitPages is error", output.ToString());
+		Assert.Equal("Start saving pdf page 1\n50% file converted\nStart saving pdf page 2\n100% file converted\n100% file converted", printed.Trim());
+		Assert.Equal("limitPages is error", Printed(() => Assert.Equal(-1, Module1.DOCToPDF(S(src), S(des + "x"), 4))).Trim());
 		Assert.Equal(0, Module1.DOCToPDF(S(src), S(des), 0));
 		Assert.Equal(3, Samples.PdfPages(des));
 	}
