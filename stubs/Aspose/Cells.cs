@@ -40,7 +40,7 @@ namespace Aspose.Cells
 				SaveAs(fileName);
 				return;
 			}
-			Copy(Convert(extension.TrimStart('.'), extension), fileName);
+			File.Copy(Convert(extension.TrimStart('.'), extension), fileName, true);
 		}
 
 		// Each sheet on one page (LibreOffice's SinglePageSheets); only pages PageIndex.. (PageCount of them) are
@@ -76,15 +76,6 @@ namespace Aspose.Cells
 						.ForEach(b => b.Ancestors().First(a => a.Parent is DocumentFormat.OpenXml.Drawing.Spreadsheet.WorksheetDrawing).Remove());
 				}
 			}
-		}
-
-		private static void Copy(string from, string to)
-		{
-			if (File.Exists(to))
-			{
-				File.Delete(to);
-			}
-			File.Copy(from, to);
 		}
 	}
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using PdfSharp.Drawing;
@@ -123,7 +122,7 @@ namespace Aspose.Pdf
 					}
 					if (strategy.LinkDuplcateStreams && image.Reference != null)
 					{
-						string key = Hash(image.Stream.Value) + image.Elements.GetInteger("/Width") + "x" + image.Elements.GetInteger("/Height");
+						string key = Shell.Hash(image.Stream.Value) + image.Elements.GetInteger("/Width") + "x" + image.Elements.GetInteger("/Height");
 						if (streams.TryGetValue(key, out PdfReference first))
 						{
 							xobjects.Elements[name] = first;
@@ -151,18 +150,10 @@ namespace Aspose.Pdf
 			}
 		}
 
-		private static string Hash(byte[] data)
-		{
-			using (SHA256 sha = SHA256.Create())
-			{
-				return Convert.ToBase64String(sha.ComputeHash(data));
-			}
-		}
-
 		// One image XObject for each distinct image in the document.
 		internal PdfImage Image(byte[] data)
 		{
-			string key = Hash(data);
+			string key = Shell.Hash(data);
 			if (!images.TryGetValue(key, out PdfImage image))
 			{
 				images[key] = image = new PdfImage(Pdf, PdfSharp.Drawing.XImage.FromStream(new MemoryStream(data)));

@@ -95,6 +95,22 @@ namespace Aspose
 			return dir;
 		}
 
+		internal static string Hash(byte[] data)
+		{
+			using (System.Security.Cryptography.SHA256 sha = System.Security.Cryptography.SHA256.Create())
+			{
+				return System.Convert.ToBase64String(sha.ComputeHash(data));
+			}
+		}
+
+		// Converts data that has no file of its own, written to one named name.
+		internal static string Convert(byte[] data, string name, string format, string extension)
+		{
+			string file = Path.Combine(NewTempDir(), name);
+			File.WriteAllBytes(file, data);
+			return Convert(file, format, extension);
+		}
+
 		// Converts a file with LibreOffice (one call at a time, with its own profile) and returns the new file's path.
 		internal static string Convert(string file, string format, string extension, string options = "")
 		{

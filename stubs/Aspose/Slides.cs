@@ -89,12 +89,7 @@ namespace Aspose.Slides
 				File.WriteAllBytes(fname, package.ToArray());
 				return;
 			}
-			string converted = Convert(format == Export.SaveFormat.Ppt ? "ppt:\"MS PowerPoint 97\"" : "pdf:impress_pdf_Export", format == Export.SaveFormat.Ppt ? ".ppt" : ".pdf");
-			if (File.Exists(fname))
-			{
-				File.Delete(fname);
-			}
-			File.Copy(converted, fname);
+			File.Copy(Convert(format == Export.SaveFormat.Ppt ? "ppt:\"MS PowerPoint 97\"" : "pdf:impress_pdf_Export", format == Export.SaveFormat.Ppt ? ".ppt" : ".pdf"), fname, true);
 		}
 
 		// The PDF is written a slide at a time, reporting the share written after each.
@@ -104,12 +99,7 @@ namespace Aspose.Slides
 			Shell.CopyPages(Convert("pdf:impress_pdf_Export", ".pdf"), fname, 0, int.MaxValue, (i, count) => options.ProgressCallback?.Reporting((i + 1) * 100.0 / count));
 		}
 
-		private string Convert(string format, string extension)
-		{
-			string file = Path.Combine(Shell.NewTempDir(), "presentation.pptx");
-			File.WriteAllBytes(file, package.ToArray());
-			return Shell.Convert(file, format, extension);
-		}
+		private string Convert(string format, string extension) => Shell.Convert(package.ToArray(), "presentation.pptx", format, extension);
 	}
 
 	public class Slide

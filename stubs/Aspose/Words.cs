@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using UglyToad.PdfPig.DocumentLayoutAnalysis.TextExtractor;
@@ -106,24 +105,13 @@ namespace Aspose.Words
 		private string Layout()
 		{
 			byte[] docx = Bytes();
-			string hash;
-			using (SHA256 sha = SHA256.Create())
-			{
-				hash = System.Convert.ToBase64String(sha.ComputeHash(docx));
-			}
+			string hash = Shell.Hash(docx);
 			if (hash != layoutHash)
 			{
-				layoutPdf = Convert(docx, "pdf:writer_pdf_Export", ".pdf");
+				layoutPdf = Shell.Convert(docx, "document.docx", "pdf:writer_pdf_Export", ".pdf");
 				layoutHash = hash;
 			}
 			return layoutPdf;
-		}
-
-		private static string Convert(byte[] docx, string format, string extension)
-		{
-			string file = Path.Combine(Shell.NewTempDir(), "document.docx");
-			File.WriteAllBytes(file, docx);
-			return Shell.Convert(file, format, extension);
 		}
 
 		public int PageCount => PdfSharp.Pdf.IO.PdfReader.Open(Layout(), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount;
@@ -207,12 +195,7 @@ namespace Aspose.Words
 				File.WriteAllBytes(fileName, Bytes());
 				return;
 			}
-			string converted = Convert(Bytes(), format, extension);
-			if (File.Exists(fileName))
-			{
-				File.Delete(fileName);
-			}
-			File.Copy(converted, fileName);
+			File.Copy(Shell.Convert(Bytes(), "document.docx", format, extension), fileName, true);
 		}
 
 		// A PDF writes pages PageIndex.. (PageCount of them), telling the callback of each; OOXML writes the .docx.
