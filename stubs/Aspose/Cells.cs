@@ -145,10 +145,16 @@ namespace Aspose.Cells.Drawing
 		internal Picture(IXLPicture picture) => this.picture = picture;
 
 		public ImageType ImageType => Enum.TryParse(picture.Format.ToString(), true, out ImageType type) ? type : ImageType.Unknown;
-		public int UpperLeftRow => picture.TopLeftCell.Address.RowNumber - 1;
-		public int UpperLeftColumn => picture.TopLeftCell.Address.ColumnNumber - 1;
-		public int LowerRightRow => Walk(picture.TopLeftCell.Address.RowNumber, picture.Top + picture.Height, r => picture.Worksheet.Row(r).Height * 96 / 72) - 1;
-		public int LowerRightColumn => Walk(picture.TopLeftCell.Address.ColumnNumber, picture.Left + picture.Width, c => picture.Worksheet.Column(c).Width * 7 + 5) - 1;
+		// ClosedXML gives a picture's place as its top-left cell and an offset in pixels (an absolutely placed one at
+		// A1); the upper-left corner lies where the picture's first pixel ends, one pixel past the offset.
+		public int UpperLeftRow => Row(picture.Top + 1);
+		public int UpperLeftColumn => Column(picture.Left + 1);
+		public int LowerRightRow => Row(picture.Top + picture.Height);
+		public int LowerRightColumn => Column(picture.Left + picture.Width);
+
+		// The 0-based row or column that a point that many pixels past the start of the top-left cell lies in.
+		private int Row(double reach) => Walk(picture.TopLeftCell.Address.RowNumber, reach, r => picture.Worksheet.Row(r).Height * 96 / 72) - 1;
+		private int Column(double reach) => Walk(picture.TopLeftCell.Address.ColumnNumber, reach, c => picture.Worksheet.Column(c).Width * 7 + 5) - 1;
 
 		// The row or column where a picture that reaches that many pixels past the start of its first one ends.
 		private static int Walk(int first, double reach, Func<int, double> pixels)

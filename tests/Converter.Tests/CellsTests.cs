@@ -10,7 +10,8 @@ public class CellsTests
 {
 	private readonly string dir = NewDir();
 
-	// Three sheets of 30 columns; the first shows a picture with its upper-left corner at C3.
+	// Three sheets of 30 columns; the first shows a picture with its upper-left corner at C3, the second one placed
+	// 300 × 110 pixels from the sheet's corner, in E6.
 	private string Xlsx(string name)
 	{
 		string path = Path.Combine(dir, name);
@@ -25,6 +26,7 @@ public class CellsTests
 				}
 			}
 			book.Worksheet(1).AddPicture(Samples.Picture(dir, "pic.png", 400, 300, ImageFormat.Png)).MoveTo(book.Worksheet(1).Cell(3, 3));
+			book.Worksheet(2).AddPicture(Path.Combine(dir, "pic.png")).MoveTo(300, 110);
 			book.SaveAs(path);
 		}
 		return path;
@@ -57,6 +59,7 @@ public class CellsTests
 			var picture = book.Worksheet(1).Pictures.Single();
 			Assert.Equal("C3", picture.TopLeftCell.Address.ToString());
 			Assert.Equal(ClosedXML.Excel.Drawings.XLPictureFormat.Jpeg, picture.Format);
+			Assert.Equal("E6", book.Worksheet(2).Pictures.Single().TopLeftCell.Address.ToString());
 		}
 		Assert.True(new FileInfo(des).Length < new FileInfo(src).Length * 0.8);
 		Assert.False(Directory.Exists(Path.Combine(dir, "in")));
