@@ -1,5 +1,6 @@
 // Stand-in for Aspose.Pdf: documents, pages, encryption, images, artifacts, stamps and optimizing are handed to
-// PDFsharp (fonts found with fontconfig's fc-match); page rendering is handed to poppler's pdftoppm.
+// PDFsharp (fonts found with fontconfig's fc-match, pictures it doesn't read first rewritten by System.Drawing);
+// page rendering is handed to poppler's pdftoppm.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -156,9 +157,30 @@ namespace Aspose.Pdf
 			string key = Shell.Hash(data);
 			if (!images.TryGetValue(key, out PdfImage image))
 			{
-				images[key] = image = new PdfImage(Pdf, PdfSharp.Drawing.XImage.FromStream(new MemoryStream(data)));
+				images[key] = image = new PdfImage(Pdf, ReadImage(data));
 			}
 			return image;
+		}
+
+		// A picture as PDFsharp takes it: what PDFsharp reads (JPEG, BMP, 8-bit PNG) as it is; any other picture that
+		// System.Drawing reads (GIF, 16-bit PNG, TIFF) is written again as PNG, 8 bits a channel with its alpha.
+		internal static PdfSharp.Drawing.XImage ReadImage(byte[] data)
+		{
+			try
+			{
+				return PdfSharp.Drawing.XImage.FromStream(new MemoryStream(data));
+			}
+			catch (InvalidOperationException)
+			{
+				MemoryStream png = new MemoryStream();
+				using (Bitmap picture = new Bitmap(new MemoryStream(data)))
+				using (Bitmap argb = new Bitmap(picture))
+				{
+					argb.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+				}
+				png.Position = 0;
+				return PdfSharp.Drawing.XImage.FromStream(png);
+			}
 		}
 
 		// The document as it stands, written once to a file for pdftoppm.
@@ -243,7 +265,7 @@ namespace Aspose.Pdf
 			{
 				using (XGraphics graphics = XGraphics.FromPdfPage(Pdf))
 				{
-					graphics.DrawImage(PdfSharp.Drawing.XImage.FromStream(new MemoryStream(Shell.ReadAll(image.ImageStream))), PageInfo.Margin.Left, PageInfo.Margin.Top, image.FixWidth, image.FixHeight);
+					graphics.DrawImage(Document.ReadImage(Shell.ReadAll(image.ImageStream)), PageInfo.Margin.Left, PageInfo.Margin.Top, image.FixWidth, image.FixHeight);
 				}
 			}
 			PendingImages.Clear();
@@ -349,17 +371,17 @@ namespace Aspose.Pdf
 		public int Count => Names.Count;
 		public XImage this[int index] => new XImage(Names[index - 1].Substring(1), XObjects.Elements.GetDictionary(Names[index - 1]));
 
-		public void Add(Stream image) => page.Pdf.Resources.AddImage(new PdfImage(page.Document.Pdf, PdfSharp.Drawing.XImage.FromStream(image)));
+		public void Add(Stream image) => page.Pdf.Resources.AddImage(new PdfImage(page.Document.Pdf, Document.ReadImage(Shell.ReadAll(image))));
 
-		// Removes every image of the page and the operators that draw them.
+		// Removes every image of the page and the operators that draw what its resources no longer name (an image
+		// that an earlier page removed from resources they share, too).
 		public void Delete()
 		{
-			List<string> names = Names;
-			names.ForEach(name => XObjects.Elements.Remove(name));
+			Names.ForEach(name => XObjects.Elements.Remove(name));
 			CSequence content = ContentReader.ReadContent(page.Pdf);
 			for (int i = content.Count - 1; i >= 0; i--)
 			{
-				if (content[i] is COperator op && op.OpCode.Name == "Do" && op.Operands.Count == 1 && op.Operands[0] is CName name && names.Contains(name.Name))
+				if (content[i] is COperator op && op.OpCode.Name == "Do" && op.Operands.Count == 1 && op.Operands[0] is CName name && XObjects?.Elements.ContainsKey(name.Name) != true)
 				{
 					content.RemoveAt(i);
 				}
@@ -387,25 +409,46 @@ namespace Aspose.Pdf
 				stream.Write(xobject.Stream.Value, 0, xobject.Stream.Value.Length);
 				return;
 			}
-			using (Bitmap bitmap = Decode(xobject))
+			using (Bitmap bitmap = Decode(xobject) ?? throw new NotSupportedException("The samples of image " + Name + " can't be read"))
 			{
 				bitmap.Save(stream, format);
 			}
 		}
 
-		private static bool IsJpeg(PdfDictionary image) => image.Elements.GetName("/Filter") == "/DCTDecode";
+		// The filter is DCTDecode alone, named or as an array of one.
+		private static bool IsJpeg(PdfDictionary image)
+		{
+			PdfItem filter = image.Elements["/Filter"];
+			return (filter is PdfArray array && array.Elements.Count == 1 ? array.Elements[0] : filter) is PdfName name && name.Value == "/DCTDecode";
+		}
 
-		// JPEG data as it is; otherwise 8-bit grey or RGB samples, unfiltered by PDFsharp.
+		// JPEG data as it is; otherwise the samples, unfiltered by PDFsharp, read through the image's colour space:
+		// DeviceGray, DeviceRGB, DeviceCMYK, ICCBased (its /N components) or Indexed over one of these, 1, 2, 4, 8 or
+		// 16 bits a component, mapped through /Decode. Null where a filter stays (CCITTFax, JBIG2, JPX) or the colour
+		// space is another (or none, as for an image mask).
 		internal static Bitmap Decode(PdfDictionary image)
 		{
 			if (IsJpeg(image))
 			{
 				return new Bitmap(new MemoryStream(image.Stream.Value));
 			}
-			int width = image.Elements.GetInteger("/Width"), height = image.Elements.GetInteger("/Height");
-			image.Stream.TryUncompress();
-			byte[] samples = image.Stream.Value;
-			int components = Math.Max(1, Math.Min(3, samples.Length / (width * height)));
+			PdfItem space = Resolve(image.Elements["/ColorSpace"]);
+			byte[] palette = null;
+			if (space is PdfArray indexed && indexed.Elements.GetName(0) == "/Indexed")
+			{
+				PdfItem lookup = Resolve(indexed.Elements[3]);
+				palette = lookup is PdfString text ? text.Value.Select(c => (byte)c).ToArray() : ((PdfDictionary)lookup).Stream.UnfilteredValue;
+				space = Resolve(indexed.Elements[1]);
+			}
+			int colors = Components(space), components = palette == null ? colors : 1;
+			if (colors == 0 || !image.Stream.TryUncompress() || image.Elements["/Filter"] != null)
+			{
+				return null;
+			}
+			int width = image.Elements.GetInteger("/Width"), height = image.Elements.GetInteger("/Height"), depth = image.Elements.GetInteger("/BitsPerComponent");
+			int max = (1 << depth) - 1, stride = (width * components * depth + 7) / 8;
+			PdfArray decode = image.Elements.GetArray("/Decode");
+			byte[] samples = image.Stream.Value, color = new byte[colors];
 			Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 			System.Drawing.Imaging.BitmapData bits = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
 			byte[] row = new byte[bits.Stride];
@@ -413,10 +456,26 @@ namespace Aspose.Pdf
 			{
 				for (int x = 0; x < width; x++)
 				{
-					int i = (y * width + x) * components;
-					row[x * 3 + 2] = samples[i];
-					row[x * 3 + 1] = samples[i + components / 3];
-					row[x * 3] = samples[i + 2 * (components / 3)];
+					for (int c = 0; c < components; c++)
+					{
+						int at = y * stride * 8 + (x * components + c) * depth;
+						int sample = depth == 16 ? samples[at / 8] << 8 | samples[at / 8 + 1] : (samples[at / 8] >> (8 - depth - at % 8)) & max;
+						double low = decode == null ? 0 : decode.Elements.GetReal(2 * c), high = decode == null ? (palette == null ? 1 : max) : decode.Elements.GetReal(2 * c + 1);
+						double value = low + sample * (high - low) / max;
+						if (palette == null)
+						{
+							color[c] = (byte)Math.Round(Math.Max(0, Math.Min(1, value)) * 255);
+						}
+						else
+						{
+							Array.Copy(palette, Math.Min((int)Math.Round(value), palette.Length / colors - 1) * colors, color, 0, colors);
+						}
+					}
+					for (int c = 0; c < 3; c++)
+					{
+						byte value = color[colors == 1 ? 0 : c];
+						row[x * 3 + 2 - c] = colors == 4 ? (byte)((255 - value) * (255 - color[3]) / 255) : value;
+					}
 				}
 				System.Runtime.InteropServices.Marshal.Copy(row, 0, bits.Scan0 + y * bits.Stride, row.Length);
 			}
@@ -424,11 +483,28 @@ namespace Aspose.Pdf
 			return bitmap;
 		}
 
-		// Re-encodes an image XObject as JPEG at quality, scaled down to fit maxWidth × maxHeight pixels.
+		private static PdfItem Resolve(PdfItem item) => item is PdfReference reference ? reference.Value : item;
+
+		// The components of DeviceGray, DeviceRGB, DeviceCMYK or an ICC profile's; 0 for another colour space.
+		private static int Components(PdfItem space)
+		{
+			if (space is PdfArray array && array.Elements.GetName(0) == "/ICCBased")
+			{
+				return ((PdfDictionary)Resolve(array.Elements[1])).Elements.GetInteger("/N");
+			}
+			return Array.IndexOf(new[] { "/DeviceGray", "", "/DeviceRGB", "/DeviceCMYK" }, (space as PdfName)?.Value) + 1;
+		}
+
+		// Re-encodes an image XObject as JPEG at quality, scaled down to fit maxWidth × maxHeight pixels; one whose
+		// samples Decode can't read stays as it is.
 		internal static void Compress(PdfDictionary image, int quality, int maxWidth, int maxHeight)
 		{
 			using (Bitmap bitmap = Decode(image))
 			{
+				if (bitmap == null)
+				{
+					return;
+				}
 				double scale = Math.Min(1.0, Math.Min((double)maxWidth / bitmap.Width, (double)maxHeight / bitmap.Height));
 				using (Bitmap resized = new Bitmap(bitmap, Math.Max(1, (int)(bitmap.Width * scale)), Math.Max(1, (int)(bitmap.Height * scale))))
 				{

@@ -92,25 +92,32 @@ public class PdfDocumentTests
 	public unsafe void JPGToPDFFitsTheImageToThePageWidth()
 	{
 		string jpg = Samples.Picture(dir, "wide.jpg", 800, 600, ImageFormat.Jpeg), des = Path.Combine(dir, "out.pdf");
-		Assert.Equal(0, Module1.JPGToPDF(S(jpg), S(des)));
-		using (PdfDocument pdf = PdfDocument.Open(des))
+		// A GIF and a 16-bit PNG (ImageMagick's), which PDFsharp does not read itself, go the same way.
+		foreach (string picture in new[] { jpg, Samples.Picture(dir, "wide.gif", 800, 600, ImageFormat.Gif), Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "rgb16.png") })
 		{
-			var bounds = pdf.GetPage(1).GetImages().Single().BoundingBox;
-			Assert.Equal(595, bounds.Width, 0);
-			Assert.Equal(446.25, bounds.Height, 0);
-			Assert.Equal((842 - 446.25) / 2, bounds.Bottom, 0);
+			Assert.Equal(0, Module1.JPGToPDF(S(picture), S(des)));
+			using (PdfDocument pdf = PdfDocument.Open(des))
+			{
+				var bounds = pdf.GetPage(1).GetImages().Single().BoundingBox;
+				Assert.Equal(595, bounds.Width, 0);
+				Assert.Equal(446.25, bounds.Height, 0);
+				Assert.Equal((842 - 446.25) / 2, bounds.Bottom, 0);
+			}
 		}
 	}
 
 	[Fact]
 	public unsafe void ImageinsertpdfShowsTheImageInTheSquare()
 	{
-		string src = Samples.Pdf(dir, "a.pdf", 2), png = Samples.Picture(dir, "p.png", 50, 50, ImageFormat.Png), des = Path.Combine(dir, "out.pdf");
-		Assert.Equal(0, Module1.Imageinsertpdf(S(src), S(des), S(png)));
-		using (PdfDocument pdf = PdfDocument.Open(des))
+		string src = Samples.Pdf(dir, "a.pdf", 2), des = Path.Combine(dir, "out.pdf");
+		foreach (ImageFormat format in new[] { ImageFormat.Png, ImageFormat.Gif })
 		{
-			var bounds = pdf.GetPage(1).GetImages().Single().BoundingBox;
-			Assert.Equal(new[] { 100.0, 100, 200, 200 }, new[] { bounds.Left, bounds.Bottom, bounds.Right, bounds.Top }.Select(v => System.Math.Round(v)));
+			Assert.Equal(0, Module1.Imageinsertpdf(S(src), S(des), S(Samples.Picture(dir, "p." + format, 50, 50, format))));
+			using (PdfDocument pdf = PdfDocument.Open(des))
+			{
+				var bounds = pdf.GetPage(1).GetImages().Single().BoundingBox;
+				Assert.Equal(new[] { 100.0, 100, 200, 200 }, new[] { bounds.Left, bounds.Bottom, bounds.Right, bounds.Top }.Select(v => System.Math.Round(v)));
+			}
 		}
 		Assert.Equal(-1, Module1.Imageinsertpdf(S(src), S(des), S(dir + "/none.png")));
 	}

@@ -25,18 +25,36 @@ public class PdfImageTests
 			Assert.Equal(ImageFormat.Jpeg, first.RawFormat);
 		}
 		Assert.Equal(-1, Module1.ExtractPDFImages(S(src), S(dir + "/none")));
+		// A palette image (PDFsharp keeps it /Indexed) comes out in its colours: red, green, blue and yellow quarters.
+		string indexed = Path.Combine(dir, "indexed.pdf"), indexedDir = Directory.CreateDirectory(Path.Combine(dir, "indexed")).FullName;
+		Assert.Equal(0, Module1.JPGToPDF(S(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "palette.png")), S(indexed)));
+		Assert.Equal(0, Module1.ExtractPDFImages(S(indexed), S(indexedDir)));
+		using (Bitmap image = new Bitmap(Path.Combine(indexedDir, "1-1_output.jpg")))
+		{
+			Assert.Equal(new[] { "r", "g", "b", "rg" }, new[] { image.GetPixel(16, 12), image.GetPixel(48, 12), image.GetPixel(16, 36), image.GetPixel(48, 36) }
+				.Select(c => (c.R > 128 ? "r" : "") + (c.G > 128 ? "g" : "") + (c.B > 128 ? "b" : "")));
+		}
 	}
 
 	[Fact]
-	public unsafe void RemovePDFImagesLeavesAValidPageWithoutImages()
+	public unsafe void RemovePDFImagesLeavesValidPagesWithoutImages()
 	{
-		string src = Samples.Pdf(dir, "a.pdf", 2, Samples.Picture(dir, "p.png", 64, 48, ImageFormat.Png)), des = Path.Combine(dir, "out.pdf");
+		// LibreOffice gives all three pages one resource dictionary; pictures stand on pages 1 and 3.
+		string html = Path.Combine(dir, "three.html"), src = Path.Combine(dir, "three.pdf"), des = Path.Combine(dir, "out.pdf");
+		Samples.Picture(dir, "p.png", 64, 48, ImageFormat.Png);
+		File.WriteAllText(html, "<html><body><img src=\"p.png\"><p style=\"page-break-before:always\">Two</p><p style=\"page-break-before:always\">Three</p><img src=\"p.png\" width=\"32\"></body></html>");
+		Assert.Equal(0, Module1.HTMLToPDF(S(html), S(src)));
 		Assert.Equal(0, Module1.RemovePDFImages(S(src), S(des)));
-		using (var pdf = UglyToad.PdfPig.PdfDocument.Open(des))
+		PdfDocument document = PdfReader.Open(des, PdfDocumentOpenMode.Import);
+		Assert.Equal(3, document.PageCount);
+		foreach (PdfPage page in document.Pages)
 		{
-			Assert.Empty(pdf.GetPage(1).GetImages());
+			PdfDictionary xobjects = page.Resources.Elements.GetDictionary("/XObject");
+			Assert.DoesNotContain(xobjects?.Elements.Values ?? new PdfItem[0], x => ((PdfReference)x).Value is PdfDictionary d && d.Elements.GetName("/Subtype") == "/Image");
+			// Nothing the page draws is missing from its resources.
+			Assert.All(PdfSharp.Pdf.Content.ContentReader.ReadContent(page).OfType<PdfSharp.Pdf.Content.Objects.COperator>().Where(op => op.OpCode.Name == "Do"),
+				op => Assert.True(xobjects?.Elements.ContainsKey(((PdfSharp.Pdf.Content.Objects.CName)op.Operands[0]).Name) == true));
 		}
-		Assert.Equal(2, Module1.GetFilePages(S(des)));
 	}
 
 	[Fact]

@@ -65,9 +65,12 @@ public class PdfWatermarkTests
 	public unsafe void PDFAddImageWatermark1CentresAHalfTransparentBackgroundArtifact()
 	{
 		string des = Des;
-		Assert.Equal(0, Module1.PDFAddImageWatermark1(S(Src), S(des), S(Png), 0, 1, 9));
-		Assert.All(Images(des), page => Assert.Equal(new[] { 237.5, 381, 357.5, 461 }, page.Single().Select(v => System.Math.Round(v, 1))));
-		Assert.Contains(0.5, Alphas(des, 2));
+		foreach (string picture in new[] { Png, Samples.Picture(dir, "mark.gif", 120, 80, ImageFormat.Gif) })
+		{
+			Assert.Equal(0, Module1.PDFAddImageWatermark1(S(Src), S(des), S(picture), 0, 1, 9));
+			Assert.All(Images(des), page => Assert.Equal(new[] { 237.5, 381, 357.5, 461 }, page.Single().Select(v => System.Math.Round(v, 1))));
+			Assert.Contains(0.5, Alphas(des, 2));
+		}
 	}
 
 	[Fact]
