@@ -447,7 +447,9 @@ namespace Aspose.Pdf
 			}
 			int width = image.Elements.GetInteger("/Width"), height = image.Elements.GetInteger("/Height"), depth = image.Elements.GetInteger("/BitsPerComponent");
 			int max = (1 << depth) - 1, stride = (width * components * depth + 7) / 8;
+			// Each component's /Decode range, read once: [0 1], or [0 max] for a palette index, where none is given.
 			PdfArray decode = image.Elements.GetArray("/Decode");
+			double[] range = Enumerable.Range(0, 2 * components).Select(i => decode?.Elements.GetReal(i) ?? (i % 2 == 0 ? 0 : palette == null ? 1 : max)).ToArray();
 			byte[] samples = image.Stream.Value, color = new byte[colors];
 			Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 			System.Drawing.Imaging.BitmapData bits = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
@@ -460,8 +462,7 @@ namespace Aspose.Pdf
 					{
 						int at = y * stride * 8 + (x * components + c) * depth;
 						int sample = depth == 16 ? samples[at / 8] << 8 | samples[at / 8 + 1] : (samples[at / 8] >> (8 - depth - at % 8)) & max;
-						double low = decode == null ? 0 : decode.Elements.GetReal(2 * c), high = decode == null ? (palette == null ? 1 : max) : decode.Elements.GetReal(2 * c + 1);
-						double value = low + sample * (high - low) / max;
+						double value = range[2 * c] + sample * (range[2 * c + 1] - range[2 * c]) / max;
 						if (palette == null)
 						{
 							color[c] = (byte)Math.Round(Math.Max(0, Math.Min(1, value)) * 255);
