@@ -441,7 +441,9 @@ namespace Aspose.Pdf
 				space = Resolve(indexed.Elements[1]);
 			}
 			int colors = Components(space), components = palette == null ? colors : 1;
-			if (colors == 0 || !image.Stream.TryUncompress() || image.Elements["/Filter"] != null)
+			// TryUncompress undoes Flate and LZW, and answers false for an unfiltered stream too: a filter that is left
+			// is one whose samples can't be read here.
+			if (colors == 0 || !image.Stream.TryUncompress() && image.Elements["/Filter"] != null)
 			{
 				return null;
 			}

@@ -25,14 +25,23 @@ public class PdfImageTests
 			Assert.Equal(ImageFormat.Jpeg, first.RawFormat);
 		}
 		Assert.Equal(-1, Module1.ExtractPDFImages(S(src), S(dir + "/none")));
-		// A palette image (PDFsharp keeps it /Indexed) comes out in its colours: red, green, blue and yellow quarters.
-		string indexed = Path.Combine(dir, "indexed.pdf"), indexedDir = Directory.CreateDirectory(Path.Combine(dir, "indexed")).FullName;
+		// A palette image (PDFsharp keeps it /Indexed) comes out in its colours: red, green, blue and yellow quarters;
+		// so it does with its samples stored unfiltered.
+		string indexed = Path.Combine(dir, "indexed.pdf"), raw = Path.Combine(dir, "raw.pdf");
 		Assert.Equal(0, Module1.JPGToPDF(S(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "palette.png")), S(indexed)));
-		Assert.Equal(0, Module1.ExtractPDFImages(S(indexed), S(indexedDir)));
-		using (Bitmap image = new Bitmap(Path.Combine(indexedDir, "1-1_output.jpg")))
+		PdfDocument document = PdfReader.Open(indexed, PdfDocumentOpenMode.Modify);
+		PdfDictionary xobjects = document.Pages[0].Resources.Elements.GetDictionary("/XObject");
+		Assert.All(xobjects.Elements.Keys, name => Assert.True(xobjects.Elements.GetDictionary(name).Stream.TryUncompress()));
+		document.Save(raw);
+		foreach (string pdf in new[] { indexed, raw })
 		{
-			Assert.Equal(new[] { "r", "g", "b", "rg" }, new[] { image.GetPixel(16, 12), image.GetPixel(48, 12), image.GetPixel(16, 36), image.GetPixel(48, 36) }
-				.Select(c => (c.R > 128 ? "r" : "") + (c.G > 128 ? "g" : "") + (c.B > 128 ? "b" : "")));
+			string imageDir = Directory.CreateDirectory(pdf + ".images").FullName;
+			Assert.Equal(0, Module1.ExtractPDFImages(S(pdf), S(imageDir)));
+			using (Bitmap image = new Bitmap(Path.Combine(imageDir, "1-1_output.jpg")))
+			{
+				Assert.Equal(new[] { "r", "g", "b", "rg" }, new[] { image.GetPixel(16, 12), image.GetPixel(48, 12), image.GetPixel(16, 36), image.GetPixel(48, 36) }
+					.Select(c => (c.R > 128 ? "r" : "") + (c.G > 128 ? "g" : "") + (c.B > 128 ? "b" : "")));
+			}
 		}
 	}
 
