@@ -252,10 +252,13 @@ internal class Module1
 			presentation2.Slides.AddClone(presentation.Slides[num]);
 			num++;
 		}
-		string text = Path.GetExtension(srcFile);
+		string text = Path.GetExtension(srcFile).ToLower();
 		// The output name is just the timestamp plus the extension, relative to the current
-		// directory. Extensions other than .ppt and .pptx are not saved, but the name is still
-		// returned.
+		// directory. Sources other than .ppt are saved as .pptx.
+		if (text != ".ppt")
+		{
+			text = ".pptx";
+		}
 		string text2 = DateTime.Now.ToString("yyyyMMddhhmmssffff") + text;
 		if (text == ".pptx")
 		{
@@ -1401,10 +1404,31 @@ internal class Module1
 				Aspose.Pdf.BackgroundArtifact backgroundArtifact = new Aspose.Pdf.BackgroundArtifact();
 				FileStream fileStream = File.OpenRead(text3);
 				backgroundArtifact.BackgroundImage = fileStream;
-				backgroundArtifact.Opacity = 0.5;
-				backgroundArtifact.Rotation = 0.0;
+				backgroundArtifact.Opacity = opacity;
+				backgroundArtifact.Rotation = rotation;
 				backgroundArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Center;
 				backgroundArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Center;
+				// Positions 1 to 9 form a 3x3 grid read row by row, 50 points from the nearest edges.
+				// Any other value centres the image.
+				if (textPosition >= 1 && textPosition <= 9)
+				{
+					backgroundArtifact.ArtifactHorizontalAlignment = new Aspose.Pdf.HorizontalAlignment[3]
+					{
+						Aspose.Pdf.HorizontalAlignment.Left,
+						Aspose.Pdf.HorizontalAlignment.Center,
+						Aspose.Pdf.HorizontalAlignment.Right
+					}[(textPosition - 1) % 3];
+					backgroundArtifact.ArtifactVerticalAlignment = new Aspose.Pdf.VerticalAlignment[3]
+					{
+						Aspose.Pdf.VerticalAlignment.Top,
+						Aspose.Pdf.VerticalAlignment.Center,
+						Aspose.Pdf.VerticalAlignment.Bottom
+					}[(textPosition - 1) / 3];
+					backgroundArtifact.LeftMargin = 50.0;
+					backgroundArtifact.TopMargin = 50.0;
+					backgroundArtifact.RightMargin = 50.0;
+					backgroundArtifact.BottomMargin = 50.0;
+				}
 				backgroundArtifact.IsBackground = false;
 				document.Pages[i].Artifacts.Add(backgroundArtifact);
 				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
@@ -1838,7 +1862,13 @@ internal class Module1
 		string text = new string(srcFile);
 		string text2 = new string(desFile);
 		string path = new string(watermark);
-		Stream stream = AddImgSingleWatermark(File.OpenRead(text), path, imageZoom, rotation, opacity, imagePosition);
+		FileStream fileStream2 = File.OpenRead(text);
+		Stream stream = AddImgSingleWatermark(fileStream2, path, imageZoom, rotation, opacity, imagePosition);
+		fileStream2.Close();
+		if (stream == null)
+		{
+			return -1;
+		}
 		FileStream fileStream = new FileStream(text2, FileMode.Create);
 		stream.CopyTo(fileStream);
 		stream.Close();
@@ -2164,7 +2194,13 @@ internal class Module1
 		Color color2 = Color.FromArgb(argbColor);
 		Aspose.Pdf.Color fontColor = Aspose.Pdf.Color.FromRgb(Color.FromArgb(128, color2));
 		// The grid is fixed at 6 rows and 4 columns.
-		Stream stream = AddTextWatermarkCustom(File.OpenRead(text), text3, fontSize, fontColor, familyName, rotation, opacity, 6, 4);
+		FileStream fileStream2 = File.OpenRead(text);
+		Stream stream = AddTextWatermarkCustom(fileStream2, text3, fontSize, fontColor, familyName, rotation, opacity, 6, 4);
+		fileStream2.Close();
+		if (stream == null)
+		{
+			return -1;
+		}
 		FileStream fileStream = new FileStream(text2, FileMode.Create);
 		stream.CopyTo(fileStream);
 		stream.Close();
@@ -2342,6 +2378,7 @@ internal class Module1
 			Bitmap bitmap = new Bitmap(imgPath);
 			int width = bitmap.Width;
 			int height = bitmap.Height;
+			bitmap.Dispose();
 			double num = value * (Math.PI / 180.0);
 			double num2 = width;
 			double num3 = Math.Sin(num) * num2;
@@ -2361,7 +2398,8 @@ internal class Module1
 			while (i <= document.Pages.Count)
 			{
 				Aspose.Pdf.WatermarkArtifact watermarkArtifact = new Aspose.Pdf.WatermarkArtifact();
-				watermarkArtifact.SetImage(File.OpenRead(imgPath));
+				FileStream fileStream = File.OpenRead(imgPath);
+				watermarkArtifact.SetImage(fileStream);
 				watermarkArtifact.Rotation = rotation;
 				watermarkArtifact.Opacity = opacity;
 				watermarkArtifact.IsBackground = false;
@@ -2380,6 +2418,7 @@ internal class Module1
 					}
 					j++;
 				}
+				fileStream.Close();
 				i++;
 			}
 			MemoryStream memoryStream = new MemoryStream();
@@ -2400,7 +2439,13 @@ internal class Module1
 		string text2 = new string(outputPdf);
 		string path = new string(watermarkImage);
 		// The grid is fixed at 6 rows and 3 columns.
-		Stream stream = AddImgWatermarkCustom(File.OpenRead(text), path, imageZoom, rotation, opacity, 6, 3);
+		FileStream fileStream2 = File.OpenRead(text);
+		Stream stream = AddImgWatermarkCustom(fileStream2, path, imageZoom, rotation, opacity, 6, 3);
+		fileStream2.Close();
+		if (stream == null)
+		{
+			return -1;
+		}
 		FileStream fileStream = new FileStream(text2, FileMode.Create);
 		stream.CopyTo(fileStream);
 		stream.Close();
@@ -2796,7 +2841,11 @@ internal class Module1
 				else if (text3 == ".gif")
 				{
 					// A GIF is reopened from its path and passed the same quality.
-					CompressGIF(srcFile, desFile, quality);
+					if (CompressGIF(srcFile, desFile, quality) != 0)
+					{
+						fileStream.Close();
+						return -1;
+					}
 				}
 				else
 				{
@@ -2889,8 +2938,13 @@ internal class Module1
 		Console.WriteLine("ExtractImages 111");
 		int num = srcPath.LastIndexOf(text);
 		// Images go into a folder named after the file stem next to the source, so C:\a\deck.pptx
-		// gives C:\a\deck.
+		// gives C:\a\deck. The folder is deleted afterwards, so a name already taken gets
+		// underscores appended until it is new.
 		string text2 = srcPath.Substring(0, num) + text + fileStem;
+		while (Directory.Exists(text2))
+		{
+			text2 += "_";
+		}
 		Console.WriteLine(text2);
 		List<string> list = new List<string>();
 		if (!Directory.Exists(text2))
@@ -2912,9 +2966,9 @@ internal class Module1
 				while (enumerator.MoveNext())
 				{
 					iPPImage = enumerator.Current;
-					imageFormat = GetImageFormat(iPPImage.ContentType);
 					text3 = iPPImage.ContentType;
 					text3 = text3.Remove(0, text3.IndexOf("/") + 1);
+					imageFormat = GetImageFormat(text3);
 					string str = DateTime.Now.ToString("yyyyMMddhhmmssffff");
 					string text5 = text4 + str + num2 + "." + text3;
 					string text6 = text2 + text + text5;
@@ -2963,6 +3017,10 @@ internal class Module1
 		string fileStem = Path.GetFileNameWithoutExtension(array[array.Length - 1]);
 		int num = srcPath.LastIndexOf(text);
 		string text2 = srcPath.Substring(0, num) + text + fileStem;
+		while (Directory.Exists(text2))
+		{
+			text2 += "_";
+		}
 		if (!Directory.Exists(text2))
 		{
 			Directory.CreateDirectory(text2);
@@ -2972,6 +3030,7 @@ internal class Module1
 		{
 			FileStream fileStream = new FileStream(srcPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 			Aspose.Words.Document document = new Aspose.Words.Document(fileStream);
+			fileStream.Close();
 			Console.WriteLine("ExtractWordImages 1112");
 			document.Cleanup();
 			Console.WriteLine("ExtractWordImages 1113");
@@ -3022,7 +3081,6 @@ internal class Module1
 			{
 				enumerator?.Dispose();
 			}
-			fileStream.Close();
 			Console.WriteLine("ExtractImages 555");
 			if (num2 <= 0)
 			{
@@ -3065,6 +3123,10 @@ internal class Module1
 		Console.WriteLine("ExtractImages 111");
 		int num = srcPath.LastIndexOf(text);
 		string text2 = srcPath.Substring(0, num) + text + fileStem;
+		while (Directory.Exists(text2))
+		{
+			text2 += "_";
+		}
 		Console.WriteLine(text2);
 		if (!Directory.Exists(text2))
 		{
@@ -3168,6 +3230,8 @@ internal class Module1
 				Console.WriteLine("压缩 savePath:" + text3);
 				list.Add(text3);
 				CompressImage((sbyte*)pointer, pointer2, quality);
+				Marshal.FreeHGlobal(intPtr);
+				Marshal.FreeHGlobal(intPtr2);
 				num2++;
 			}
 			return list;
@@ -3194,6 +3258,7 @@ internal class Module1
 		{
 			FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 			Aspose.Words.Document document = new Aspose.Words.Document(fileStream);
+			fileStream.Close();
 			document.Cleanup();
 			Aspose.Words.Saving.OoxmlSaveOptions ooxmlSaveOptions = new Aspose.Words.Saving.OoxmlSaveOptions();
 			ooxmlSaveOptions.MemoryOptimization = true;
@@ -3223,7 +3288,6 @@ internal class Module1
 					enumerator?.Dispose();
 				}
 				document.Save(text2, ooxmlSaveOptions);
-				fileStream.Close();
 			}
 			else
 			{
@@ -3341,7 +3405,7 @@ internal class Module1
 		}
 		string text2 = new string(desFile);
 		List<string> list = ExtractExcelImages(text);
-		Console.WriteLine("imagePaths->Count:" + list.Count);
+		Console.WriteLine("imagePaths->Count:" + list?.Count);
 		List<string> list2 = CompressImages(list, quality);
 		if (list2 != null)
 		{
@@ -3456,10 +3520,10 @@ internal class Module1
 			{
 				path = parent2.FullName;
 			}
-		}
-		else
-		{
-			path = parent.FullName;
+			else
+			{
+				path = parent.FullName;
+			}
 		}
 		return Path.Combine(path, "Data\\");
 	}

@@ -63,6 +63,8 @@ public class CellsTests
 		}
 		Assert.True(new FileInfo(des).Length < new FileInfo(src).Length * 0.8);
 		Assert.False(Directory.Exists(Path.Combine(dir, "in")));
+		File.WriteAllText(Path.Combine(dir, "bad.xlsx"), "not a workbook");
+		Assert.Equal(-1, Module1.CompressExcel(S(Path.Combine(dir, "bad.xlsx")), S(des), 30));
 	}
 
 	[Fact]

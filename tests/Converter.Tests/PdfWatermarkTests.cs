@@ -62,15 +62,19 @@ public class PdfWatermarkTests
 	}
 
 	[Fact]
-	public unsafe void PDFAddImageWatermark1CentresAHalfTransparentBackgroundArtifact()
+	public unsafe void PDFAddImageWatermark1PutsTheBackgroundArtifactInTheChosenCorner()
 	{
 		string des = Des;
 		foreach (string picture in new[] { Png, Samples.Picture(dir, "mark.gif", 120, 80, ImageFormat.Gif) })
 		{
-			Assert.Equal(0, Module1.PDFAddImageWatermark1(S(Src), S(des), S(picture), 0, 1, 9));
-			Assert.All(Images(des), page => Assert.Equal(new[] { 237.5, 381, 357.5, 461 }, page.Single().Select(v => System.Math.Round(v, 1))));
-			Assert.Contains(0.5, Alphas(des, 2));
+			Assert.Equal(0, Module1.PDFAddImageWatermark1(S(Src), S(des), S(picture), 0, 0.3, 9));
+			Assert.All(Images(des), page => Assert.Equal(new[] { 425.0, 50, 545, 130 }, page.Single().Select(v => System.Math.Round(v, 1))));
+			Assert.Contains(0.3, Alphas(des, 2).Select(a => System.Math.Round(a, 2)));
 		}
+		Assert.Equal(0, Module1.PDFAddImageWatermark1(S(Src), S(des), S(Png), 90, 1, 1));
+		Assert.All(Images(des), page => Assert.Equal(new[] { 50.0, 672, 130, 792 }, page.Single().Select(v => System.Math.Round(v))));
+		Assert.Equal(0, Module1.PDFAddImageWatermark1(S(Src), S(des), S(Png), 0, 1, 0));
+		Assert.All(Images(des), page => Assert.Equal(new[] { 237.5, 381, 357.5, 461 }, page.Single().Select(v => System.Math.Round(v, 1))));
 	}
 
 	[Fact]
@@ -90,6 +94,8 @@ public class PdfWatermarkTests
 		string des = Des;
 		Assert.Equal(0, Module1.CustomTextWatermark(S(Src), S(des), S("DRAFT"), 20, unchecked((int)0xFFFF0000), S("DejaVu Sans"), 0, 0.5));
 		Assert.Equal(24, Words(des, 2).Count(w => w == "DRAFT"));
+		File.WriteAllText(Path.Combine(dir, "bad.pdf"), "not a PDF");
+		Assert.Equal(-1, Module1.CustomTextWatermark(S(Path.Combine(dir, "bad.pdf")), S(des), S("DRAFT"), 20, 0, S("DejaVu Sans"), 0, 0.5));
 	}
 
 	[Fact]
@@ -100,6 +106,7 @@ public class PdfWatermarkTests
 		// Resized to 60 × 40, 50 points from the right and num6 = 50 from the bottom.
 		Assert.All(Images(des), page => Assert.Equal(new[] { 485.0, 50, 545, 90 }, page.Single().Select(v => System.Math.Round(v))));
 		Assert.Contains(0.5, Alphas(des, 1));
+		Assert.Equal(-1, Module1.PDFAddImageWatermark(S(Src), S(des), S(dir + "/none.png"), 0.5, 0, 0.5, 9));
 	}
 
 	[Fact]
@@ -108,5 +115,6 @@ public class PdfWatermarkTests
 		string des = Des;
 		Assert.Equal(0, Module1.CustomImageWatermark(S(Src), S(des), S(Png), 0.5, 0, 0.5));
 		Assert.All(Images(des), page => Assert.Equal(18, page.Length));
+		Assert.Equal(-1, Module1.CustomImageWatermark(S(Src), S(des), S(dir + "/none.png"), 0.5, 0, 0.5));
 	}
 }

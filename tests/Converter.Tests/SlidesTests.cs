@@ -47,6 +47,12 @@ public class SlidesTests
 			Assert.Single(deck.PresentationPart.SlideParts.SelectMany(s => s.ImageParts));
 		}
 		Assert.False(Directory.Exists(Path.Combine(dir, "deck")));
+		string image = Module1.ExtractSlidesImages(src).Single();
+		using (System.Drawing.Image picture = System.Drawing.Image.FromFile(image))
+		{
+			Assert.Equal(ImageFormat.Png, picture.RawFormat);
+			Assert.EndsWith(".png", image);
+		}
 	}
 
 	[Fact]

@@ -124,13 +124,16 @@ public class WordsTests
 		Samples.Picture(dir, "pic.png", 400, 300, ImageFormat.Png);
 		File.WriteAllText(html, "<html><body><p>Picture</p><img src=\"pic.png\"></body></html>");
 		Assert.Equal(0, Module1.ConvertFile(S(html), S(src)));
+		Directory.CreateDirectory(Path.Combine(dir, "in"));
+		File.WriteAllText(Path.Combine(dir, "in", "mine.txt"), "the user's own folder");
 		Assert.Equal(0, Module1.CompressWord(S(src), S(des), 30));
 		using (WordprocessingDocument word = WordprocessingDocument.Open(des, false))
 		{
 			Assert.Single(word.MainDocumentPart.ImageParts);
 		}
 		Assert.True(new FileInfo(des).Length < new FileInfo(src).Length * 0.8);
-		Assert.False(Directory.Exists(Path.Combine(dir, "in")));
+		Assert.True(File.Exists(Path.Combine(dir, "in", "mine.txt")));
+		Assert.False(Directory.Exists(Path.Combine(dir, "in_")));
 	}
 
 	[Fact]
