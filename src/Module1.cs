@@ -629,7 +629,7 @@ internal class Module1
 						field.Flatten();
 					}
 				}
-				optimizationOptions.ImageCompressionOptions.Version = (Aspose.Pdf.Optimization.ImageCompressionVersion)3;
+				optimizationOptions.ImageCompressionOptions.Version = Aspose.Pdf.Optimization.ImageCompressionVersion.Mixed;
 				document.OptimizeResources(optimizationOptions);
 			}
 			document.Save(text3);
@@ -1462,7 +1462,7 @@ internal class Module1
 			double num = (double)image.Height * imageZoom;
 			double num2 = (double)width * imageZoom;
 			// The image is resized by the zoom factor, so 400x200 at 0.5 becomes 200x100.
-			image.Resize((int)num2, (int)num, (Aspose.Imaging.ResizeType)10);
+			image.Resize((int)num2, (int)num, Aspose.Imaging.ResizeType.HighQualityResample);
 			string text = DateTime.Now.ToString("yyyyMMddhhmmssffff");
 			// The resized copy goes to a timestamped file under the roaming application data
 			// folder. It is read back through fileStream for every page and deleted after the last
@@ -2217,7 +2217,7 @@ internal class Module1
 			int width = image.Width;
 			double num = (double)image.Height * imageZoom;
 			double num2 = (double)width * imageZoom;
-			image.Resize((int)num2, (int)num, (Aspose.Imaging.ResizeType)10);
+			image.Resize((int)num2, (int)num, Aspose.Imaging.ResizeType.HighQualityResample);
 			string text = DateTime.Now.ToString("yyyyMMddhhmmssffff");
 			string text2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
 			if (!Directory.Exists(text2))
@@ -3153,7 +3153,7 @@ internal class Module1
 					string text3 = picture.ImageType.ToString();
 					Console.WriteLine("提取的图片类型：" + text3);
 					Aspose.Cells.Rendering.ImageOrPrintOptions imageOrPrintOptions = new Aspose.Cells.Rendering.ImageOrPrintOptions();
-					imageOrPrintOptions.ImageType = (Aspose.Cells.Drawing.ImageType)5;
+					imageOrPrintOptions.ImageType = Aspose.Cells.Drawing.ImageType.Jpeg;
 					imageOrPrintOptions.ImageFormat = ImageFormat.Jpeg;
 					string text4 = "xlsx_" + DateTime.Now.ToString("yyyyMMddhhmmssffff") + num2 + ".jpeg";
 					string text5 = text2 + text + text4;

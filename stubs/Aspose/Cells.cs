@@ -137,7 +137,7 @@ namespace Aspose.Cells
 
 namespace Aspose.Cells.Drawing
 {
-	public enum ImageType { Unknown, Emf, Wmf, Pict, Jpeg, Png, Bmp, Gif, Tiff }
+	public enum ImageType { Unknown, Emf = 2, Wmf, Pict, Jpeg, Png, Bmp, Gif = 66, Tiff }
 
 	public class Picture
 	{

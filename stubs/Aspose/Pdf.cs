@@ -892,7 +892,7 @@ namespace Aspose.Pdf.Devices
 
 namespace Aspose.Pdf.Optimization
 {
-	public enum ImageCompressionVersion { }
+	public enum ImageCompressionVersion { Mixed = 3 }
 
 	public class ImageCompressionOptions
 	{
