@@ -19,9 +19,9 @@ internal class Module1
 			return;
 		}
 		string[] fileSystemEntries = Directory.GetFileSystemEntries(dir);
-		for (int num = 0; num < fileSystemEntries.Length; num++)
+		for (int i = 0; i < fileSystemEntries.Length; i++)
 		{
-			string path = fileSystemEntries[num];
+			string path = fileSystemEntries[i];
 			if (File.Exists(path))
 			{
 				File.Delete(path);
@@ -73,20 +73,20 @@ internal class Module1
 
 	internal static unsafe int PDFToDOCX2(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Words.Document document = new Aspose.Words.Document(text);
+			Aspose.Words.Document document = new Aspose.Words.Document(srcPath);
 			// The layout is built before saving so that the saved output reflects the final
 			// pagination.
 			document.UpdatePageLayout();
-			document.Save(text2);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -98,17 +98,17 @@ internal class Module1
 
 	internal static unsafe int PDFToTXT(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Words.Document document = new Aspose.Words.Document(text);
-			document.Save(text2);
+			Aspose.Words.Document document = new Aspose.Words.Document(srcPath);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -121,17 +121,17 @@ internal class Module1
 
 	internal static unsafe int TXTToPDF(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Words.Document document = new Aspose.Words.Document(text);
-			document.Save(text2);
+			Aspose.Words.Document document = new Aspose.Words.Document(srcPath);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -149,16 +149,16 @@ internal class Module1
 
 	internal static unsafe int DOCToPDF(sbyte* srcFile, sbyte* desFile, int limitPages)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Words.Document document = new Aspose.Words.Document(text);
+			Aspose.Words.Document document = new Aspose.Words.Document(srcPath);
 			Aspose.Words.Saving.PdfSaveOptions pdfSaveOptions = new Aspose.Words.Saving.PdfSaveOptions();
 			int pageCount = document.PageCount;
 			// Zero means all pages. Any other value writes the first limitPages pages, and a value
@@ -172,7 +172,7 @@ internal class Module1
 				}
 				pdfSaveOptions.PageSavingCallback = new HandlePageSavingCallback { PageCount = (limitPages != 0) ? limitPages : pageCount };
 				document.UpdatePageLayout();
-				document.Save(text2, pdfSaveOptions);
+				document.Save(desPath, pdfSaveOptions);
 			}
 			else
 			{
@@ -191,16 +191,16 @@ internal class Module1
 
 	internal static unsafe int XLSToPDF(sbyte* srcFile, sbyte* desFile, int limitPages)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(text);
+			Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(srcPath);
 			Aspose.Cells.PdfSaveOptions pdfSaveOptions = new Aspose.Cells.PdfSaveOptions();
 			// Each worksheet is rendered as one PDF page with all its columns, so limitPages below
 			// counts sheets, not printed pages.
@@ -217,7 +217,7 @@ internal class Module1
 					pdfSaveOptions.PageIndex = 0;
 					pdfSaveOptions.PageCount = limitPages;
 				}
-				workbook.Save(text2, pdfSaveOptions);
+				workbook.Save(desPath, pdfSaveOptions);
 			}
 			else
 			{
@@ -241,48 +241,48 @@ internal class Module1
 			return "";
 		}
 		Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcFile);
-		Aspose.Slides.Presentation presentation2 = new Aspose.Slides.Presentation();
+		Aspose.Slides.Presentation clippedPresentation = new Aspose.Slides.Presentation();
 		// A new presentation starts with one blank slide. It is removed so the output holds only
 		// the cloned slides.
-		presentation2.Slides.RemoveAt(0);
-		int num = startnum;
-		while (num < endnum)
+		clippedPresentation.Slides.RemoveAt(0);
+		int slideIndex = startnum;
+		while (slideIndex < endnum)
 		{
 			// The slides copied are indices startnum through endnum - 1.
-			presentation2.Slides.AddClone(presentation.Slides[num]);
-			num++;
+			clippedPresentation.Slides.AddClone(presentation.Slides[slideIndex]);
+			slideIndex++;
 		}
-		string text = Path.GetExtension(srcFile).ToLower();
+		string extension = Path.GetExtension(srcFile).ToLower();
 		// The output name is just the timestamp plus the extension, relative to the current
 		// directory. Sources other than .ppt are saved as .pptx.
-		if (text != ".ppt")
+		if (extension != ".ppt")
 		{
-			text = ".pptx";
+			extension = ".pptx";
 		}
-		string text2 = DateTime.Now.ToString("yyyyMMddhhmmssffff") + text;
-		if (text == ".pptx")
+		string clippedPath = DateTime.Now.ToString("yyyyMMddhhmmssffff") + extension;
+		if (extension == ".pptx")
 		{
-			presentation2.Save(text2, Aspose.Slides.Export.SaveFormat.Pptx);
+			clippedPresentation.Save(clippedPath, Aspose.Slides.Export.SaveFormat.Pptx);
 		}
-		else if (text == ".ppt")
+		else if (extension == ".ppt")
 		{
-			presentation2.Save(text2, Aspose.Slides.Export.SaveFormat.Ppt);
+			clippedPresentation.Save(clippedPath, Aspose.Slides.Export.SaveFormat.Ppt);
 		}
-		return text2;
+		return clippedPath;
 	}
 
 	internal static unsafe int PPTToPDF(sbyte* srcFile, sbyte* desFile, int limitPages)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(text);
+			Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath);
 			int count = presentation.Slides.Count;
 			// The unsigned cast folds the negative check into the upper bound, because -1 becomes
 			// a very large value and fails. limitPages must therefore lie in 0..10 and must not
@@ -293,23 +293,23 @@ internal class Module1
 				{
 					Aspose.Slides.Export.PdfOptions pdfOptions = new Aspose.Slides.Export.PdfOptions();
 					pdfOptions.ProgressCallback = new ExportProgressHandler();
-					presentation.Save(text2, Aspose.Slides.Export.SaveFormat.Pdf, pdfOptions);
+					presentation.Save(desPath, Aspose.Slides.Export.SaveFormat.Pdf, pdfOptions);
 				}
 				else
 				{
 					// The clipped copy is written to a temporary file, converted, and then
 					// deleted.
-					string text3 = SplitPPT(text, 0, limitPages);
-					Aspose.Slides.Presentation presentation2 = new Aspose.Slides.Presentation(text3);
-					Aspose.Slides.Export.PdfOptions pdfOptions2 = new Aspose.Slides.Export.PdfOptions();
-					pdfOptions2.ProgressCallback = new ExportProgressHandler();
-					if (text3 != "")
+					string clippedPath = SplitPPT(srcPath, 0, limitPages);
+					Aspose.Slides.Presentation clippedPresentation = new Aspose.Slides.Presentation(clippedPath);
+					Aspose.Slides.Export.PdfOptions clippedPdfOptions = new Aspose.Slides.Export.PdfOptions();
+					clippedPdfOptions.ProgressCallback = new ExportProgressHandler();
+					if (clippedPath != "")
 					{
-						presentation2.Save(text2, Aspose.Slides.Export.SaveFormat.Pdf, pdfOptions2);
+						clippedPresentation.Save(desPath, Aspose.Slides.Export.SaveFormat.Pdf, clippedPdfOptions);
 					}
-					if (File.Exists(text3))
+					if (File.Exists(clippedPath))
 					{
-						File.Delete(text3);
+						File.Delete(clippedPath);
 					}
 				}
 			}
@@ -329,22 +329,22 @@ internal class Module1
 
 	internal static unsafe int HTMLToPDF(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
 			Aspose.Words.Document document = new Aspose.Words.Document();
 			// The blank document is emptied so that the appended content, keeping its own
 			// formatting, makes up the whole result.
 			document.RemoveAllChildren();
-			Aspose.Words.Document document2 = new Aspose.Words.Document(text);
-			document.AppendDocument(document2, Aspose.Words.ImportFormatMode.KeepSourceFormatting);
-			document.Save(text2);
+			Aspose.Words.Document htmlDocument = new Aspose.Words.Document(srcPath);
+			document.AppendDocument(htmlDocument, Aspose.Words.ImportFormatMode.KeepSourceFormatting);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -357,14 +357,14 @@ internal class Module1
 
 	internal static unsafe int ConvertPDFPagesToPNG(sbyte* srcFile, sbyte* fileDirectory, int limitPages)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(fileDirectory);
-		if (!Directory.Exists(text2))
+		string dirPath = new string(fileDirectory);
+		if (!Directory.Exists(dirPath))
 		{
 			Console.WriteLine("fileDirectory no exists");
 			return -1;
@@ -376,7 +376,7 @@ internal class Module1
 		}
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 			if (limitPages == 0)
 			{
 				limitPages = document.Pages.Count;
@@ -384,7 +384,7 @@ internal class Module1
 			// Page numbers are 1-based. Zero was already replaced by the full page count above.
 			for (int i = 1; i <= limitPages; i++)
 			{
-				FileStream fileStream = new FileStream(text2 + "\\image" + i + "_" + "out" + ".png", FileMode.Create);
+				FileStream fileStream = new FileStream(dirPath + "\\image" + i + "_" + "out" + ".png", FileMode.Create);
 				new Aspose.Pdf.Devices.PngDevice(new Aspose.Pdf.Devices.Resolution(100)).Process(document.Pages[i], fileStream);
 				fileStream.Close();
 			}
@@ -399,24 +399,24 @@ internal class Module1
 
 	internal static unsafe int JPGToPDF(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document();
 			Aspose.Pdf.Page page = document.Pages.Add();
 			double width = document.Pages[1].GetPageRect(false).Width;
 			double height = document.Pages[1].GetPageRect(false).Height;
-			FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read);
-			byte[] array = new byte[(int)fileStream.Length];
+			FileStream fileStream = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
+			byte[] imageBytes = new byte[(int)fileStream.Length];
 			long length = fileStream.Length;
-			fileStream.Read(array, 0, int.Parse(length.ToString()));
-			MemoryStream memoryStream = new MemoryStream(array);
+			fileStream.Read(imageBytes, 0, int.Parse(length.ToString()));
+			MemoryStream memoryStream = new MemoryStream(imageBytes);
 			Bitmap bitmap = new Bitmap(memoryStream);
 			Aspose.Pdf.Image image = new Aspose.Pdf.Image();
 			image.FixWidth = width;
@@ -449,7 +449,7 @@ internal class Module1
 			// The image reads from memoryStream, so that stream must stay open until the Save
 			// below.
 			image.ImageStream = memoryStream;
-			document.Save(text2);
+			document.Save(desPath);
 			fileStream.Close();
 			memoryStream.Close();
 		}
@@ -463,14 +463,14 @@ internal class Module1
 
 	internal static unsafe int PDFToJPGs(sbyte* srcFile, sbyte* fileDirectory, int limitPages)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(fileDirectory);
-		if (!Directory.Exists(text2))
+		string dirPath = new string(fileDirectory);
+		if (!Directory.Exists(dirPath))
 		{
 			Console.WriteLine("fileDirectory no exists");
 			return -1;
@@ -482,14 +482,14 @@ internal class Module1
 		}
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 			if (limitPages == 0)
 			{
 				limitPages = document.Pages.Count;
 			}
 			for (int i = 1; i <= limitPages; i++)
 			{
-				FileStream fileStream = new FileStream(text2 + "\\image" + i + "_" + "out" + ".jpg", FileMode.Create);
+				FileStream fileStream = new FileStream(dirPath + "\\image" + i + "_" + "out" + ".jpg", FileMode.Create);
 				new Aspose.Pdf.Devices.JpegDevice(new Aspose.Pdf.Devices.Resolution(100), 100).Process(document.Pages[i], fileStream);
 				fileStream.Close();
 				// Progress is printed after each page. For example, page 3 of 12 prints 25.
@@ -506,22 +506,22 @@ internal class Module1
 
 	internal static unsafe int Imageinsertpdf(sbyte* srcFile, sbyte* desFile, sbyte* image)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(image);
-		if (!File.Exists(text2))
+		string imagePath = new string(image);
+		if (!File.Exists(imagePath))
 		{
 			Console.WriteLine("image no exists");
 			return -1;
 		}
-		string fileName = new string(desFile);
-		Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+		string desPath = new string(desFile);
+		Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 		Aspose.Pdf.Page page = document.Pages[1];
-		FileStream fileStream = new FileStream(text2, FileMode.Open);
+		FileStream fileStream = new FileStream(imagePath, FileMode.Open);
 		page.Resources.Images.Add(fileStream);
 		// GSave and GRestore bracket the matrix change so that later page content is drawn without
 		// it.
@@ -529,7 +529,7 @@ internal class Module1
 		Aspose.Pdf.Rectangle rectangle = new Aspose.Pdf.Rectangle(100.0, 100.0, 200.0, 200.0);
 		// The matrix [w 0 0 h x y] scales the unit image square to 100x100 points and moves it to
 		// (100,100), so the image fills that rectangle.
-		double[] array = new double[6]
+		double[] matrixValues = new double[6]
 		{
 			rectangle.URX - rectangle.LLX,
 			0.0,
@@ -538,13 +538,13 @@ internal class Module1
 			rectangle.LLX,
 			rectangle.LLY
 		};
-		Aspose.Pdf.Matrix matrix = new Aspose.Pdf.Matrix(array);
+		Aspose.Pdf.Matrix matrix = new Aspose.Pdf.Matrix(matrixValues);
 		page.Contents.Add(new Aspose.Pdf.Operators.ConcatenateMatrix(matrix));
 		// Image collections are 1-based, so Count is the index of the image just added.
 		Aspose.Pdf.XImage xImage = page.Resources.Images[page.Resources.Images.Count];
 		page.Contents.Add(new Aspose.Pdf.Operators.Do(xImage.Name));
 		page.Contents.Add(new Aspose.Pdf.Operators.GRestore());
-		document.Save(fileName);
+		document.Save(desPath);
 		fileStream.Close();
 		return 0;
 	}
@@ -577,29 +577,29 @@ internal class Module1
 
 	internal static unsafe int OptimizePDF(sbyte* srcFile, sbyte* desFile, sbyte* compressType)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(compressType);
-		string text3 = new string(desFile);
+		string level = new string(compressType);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 			Aspose.Pdf.Optimization.OptimizationOptions optimizationOptions = new Aspose.Pdf.Optimization.OptimizationOptions();
 			// There are three levels. "clear" uses quality 70. "standard" adds stream and object
 			// cleanup and private-info removal at quality 50. "lessen" also caps images at 150
 			// dpi, unembeds fonts and flattens form fields at quality 10. Any other value saves
 			// the document unchanged.
-			if (text2 == "clear")
+			if (level == "clear")
 			{
 				optimizationOptions.ImageCompressionOptions.CompressImages = true;
 				optimizationOptions.ImageCompressionOptions.ImageQuality = 70;
 				document.OptimizeResources(optimizationOptions);
 			}
-			else if (text2 == "standard")
+			else if (level == "standard")
 			{
 				optimizationOptions.LinkDuplcateStreams = true;
 				optimizationOptions.RemoveUnusedObjects = true;
@@ -609,7 +609,7 @@ internal class Module1
 				optimizationOptions.ImageCompressionOptions.ImageQuality = 50;
 				document.OptimizeResources(optimizationOptions);
 			}
-			else if (text2 == "lessen")
+			else if (level == "lessen")
 			{
 				optimizationOptions.LinkDuplcateStreams = true;
 				optimizationOptions.RemoveUnusedObjects = true;
@@ -632,7 +632,7 @@ internal class Module1
 				optimizationOptions.ImageCompressionOptions.Version = Aspose.Pdf.Optimization.ImageCompressionVersion.Mixed;
 				document.OptimizeResources(optimizationOptions);
 			}
-			document.Save(text3);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -644,12 +644,12 @@ internal class Module1
 
 	internal static unsafe int SplitPDF(sbyte* srcFile, sbyte* fileDirectory, int beginPageNum, int endPageNum, int splitType)
 	{
-		string text = new string(srcFile);
+		string srcPath = new string(srcFile);
 		char[] separator = "\\".ToCharArray();
-		string[] array = text.Split(separator);
+		string[] pathParts = srcPath.Split(separator);
 		// The stem is taken after the last backslash and used to name each output piece.
-		string fileStem = Path.GetFileNameWithoutExtension(array[array.Length - 1]);
-		if (!File.Exists(text))
+		string fileStem = Path.GetFileNameWithoutExtension(pathParts[pathParts.Length - 1]);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
@@ -663,15 +663,15 @@ internal class Module1
 				Console.WriteLine("endPageNum < beginPageNum");
 				return -1;
 			}
-			string text2 = new string(fileDirectory);
-			if (!Directory.Exists(text2))
+			string dirPath = new string(fileDirectory);
+			if (!Directory.Exists(dirPath))
 			{
 				Console.WriteLine("fileDirectory no exists");
 				return -1;
 			}
 			try
 			{
-				Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+				Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 				if (endPageNum > document.Pages.Count)
 				{
 					Console.WriteLine("endPageNum out pagenum");
@@ -680,20 +680,20 @@ internal class Module1
 				if (splitType == 0)
 				{
 					// Output files are numbered from 1, whatever the source page numbers are.
-					int num = 1;
+					int pieceNumber = 1;
 					IEnumerator<Aspose.Pdf.Page> enumerator = document.Pages.GetEnumerator();
 					try
 					{
 						while (enumerator.MoveNext())
 						{
-							Aspose.Pdf.Page current = enumerator.Current;
-							Aspose.Pdf.Document document2 = new Aspose.Pdf.Document();
-							int number = current.Number;
-							if (number >= beginPageNum && number <= endPageNum)
+							Aspose.Pdf.Page page = enumerator.Current;
+							Aspose.Pdf.Document piece = new Aspose.Pdf.Document();
+							int pageNumber = page.Number;
+							if (pageNumber >= beginPageNum && pageNumber <= endPageNum)
 							{
-								document2.Pages.Add(current);
-								document2.Save(text2 + "\\" + fileStem + "+爱拍PDF拆分+" + num + ".pdf");
-								num++;
+								piece.Pages.Add(page);
+								piece.Save(dirPath + "\\" + fileStem + "+爱拍PDF拆分+" + pieceNumber + ".pdf");
+								pieceNumber++;
 							}
 						}
 						return 0;
@@ -705,17 +705,17 @@ internal class Module1
 				}
 				if (splitType == 1)
 				{
-					Aspose.Pdf.Document document3 = new Aspose.Pdf.Document();
+					Aspose.Pdf.Document rangeDocument = new Aspose.Pdf.Document();
 					IEnumerator<Aspose.Pdf.Page> enumerator = document.Pages.GetEnumerator();
 					try
 					{
 						while (enumerator.MoveNext())
 						{
-							Aspose.Pdf.Page current2 = enumerator.Current;
-							int number2 = current2.Number;
-							if (number2 >= beginPageNum && number2 <= endPageNum)
+							Aspose.Pdf.Page page = enumerator.Current;
+							int pageNumber = page.Number;
+							if (pageNumber >= beginPageNum && pageNumber <= endPageNum)
 							{
-								document3.Pages.Add(current2);
+								rangeDocument.Pages.Add(page);
 							}
 						}
 					}
@@ -723,8 +723,8 @@ internal class Module1
 					{
 						enumerator?.Dispose();
 					}
-					string str = DateTime.Now.ToString("yyyyMMddhhmmssffff");
-					document3.Save(text2 + "\\" + str + ".pdf");
+					string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
+					rangeDocument.Save(dirPath + "\\" + timestamp + ".pdf");
 				}
 			}
 			catch (Exception ex)
@@ -740,8 +740,8 @@ internal class Module1
 
 	internal static unsafe int SplitSinglePDF(sbyte* srcFile, sbyte* desFile, int beginPageNum, int endPageNum)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
@@ -753,26 +753,26 @@ internal class Module1
 				Console.WriteLine("endPageNum < beginPageNum");
 				return -1;
 			}
-			string text2 = new string(desFile);
+			string desPath = new string(desFile);
 			try
 			{
-				Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+				Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 				if (endPageNum > document.Pages.Count)
 				{
 					Console.WriteLine("endPageNum out pagenum");
 					return -1;
 				}
-				Aspose.Pdf.Document document2 = new Aspose.Pdf.Document();
+				Aspose.Pdf.Document rangeDocument = new Aspose.Pdf.Document();
 				IEnumerator<Aspose.Pdf.Page> enumerator = document.Pages.GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
 					{
-						Aspose.Pdf.Page current = enumerator.Current;
-						int number = current.Number;
-						if (number >= beginPageNum && number <= endPageNum)
+						Aspose.Pdf.Page page = enumerator.Current;
+						int pageNumber = page.Number;
+						if (pageNumber >= beginPageNum && pageNumber <= endPageNum)
 						{
-							document2.Pages.Add(current);
+							rangeDocument.Pages.Add(page);
 						}
 					}
 				}
@@ -780,7 +780,7 @@ internal class Module1
 				{
 					enumerator?.Dispose();
 				}
-				document2.Save(text2);
+				rangeDocument.Save(desPath);
 			}
 			catch (Exception ex)
 			{
@@ -795,50 +795,50 @@ internal class Module1
 
 	internal static unsafe int SplitMultiplePDF(sbyte* srcFile, sbyte* fileDirectory, int pageCount)
 	{
-		string text = new string(srcFile);
+		string srcPath = new string(srcFile);
 		char[] separator = "\\".ToCharArray();
-		string[] array = text.Split(separator);
-		string fileStem = Path.GetFileNameWithoutExtension(array[array.Length - 1]);
-		if (!File.Exists(text))
+		string[] pathParts = srcPath.Split(separator);
+		string fileStem = Path.GetFileNameWithoutExtension(pathParts[pathParts.Length - 1]);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(fileDirectory);
-		if (!Directory.Exists(text2))
+		string dirPath = new string(fileDirectory);
+		if (!Directory.Exists(dirPath))
 		{
 			Console.WriteLine("fileDirectory no exists");
 			return -1;
 		}
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
-			int num = 1;
-			Aspose.Pdf.Document document2 = new Aspose.Pdf.Document();
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
+			int pieceNumber = 1;
+			Aspose.Pdf.Document piece = new Aspose.Pdf.Document();
 			IEnumerator<Aspose.Pdf.Page> enumerator = document.Pages.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					Aspose.Pdf.Page current = enumerator.Current;
-					int number = current.Number;
-					document2.Pages.Add(current);
+					Aspose.Pdf.Page page = enumerator.Current;
+					int pageNumber = page.Number;
+					piece.Pages.Add(page);
 					// A piece is written every pageCount pages, and the page-count check writes
 					// the remainder. For example, 10 pages with pageCount 4 gives pieces of pages
 					// 1-4, 5-8 and 9-10. A pageCount of zero raises a division error, which is
 					// reported as -1.
-					if (number % pageCount == 0)
+					if (pageNumber % pageCount == 0)
 					{
-						Console.WriteLine("pagenum:" + number);
+						Console.WriteLine("pagenum:" + pageNumber);
 						Console.WriteLine("pageCount:" + pageCount);
-						Console.WriteLine("pagenum % pageCount:" + (number % pageCount));
-						document2.Save(text2 + "\\" + fileStem + "+爱拍PDF拆分+" + num + ".pdf");
-						document2 = new Aspose.Pdf.Document();
-						num++;
+						Console.WriteLine("pagenum % pageCount:" + (pageNumber % pageCount));
+						piece.Save(dirPath + "\\" + fileStem + "+爱拍PDF拆分+" + pieceNumber + ".pdf");
+						piece = new Aspose.Pdf.Document();
+						pieceNumber++;
 					}
-					if (number == document.Pages.Count && number % pageCount != 0)
+					if (pageNumber == document.Pages.Count && pageNumber % pageCount != 0)
 					{
-						document2.Save(text2 + "\\" + fileStem + "+爱拍PDF拆分+" + num + ".pdf");
+						piece.Save(dirPath + "\\" + fileStem + "+爱拍PDF拆分+" + pieceNumber + ".pdf");
 					}
 				}
 			}
@@ -857,30 +857,30 @@ internal class Module1
 
 	internal static unsafe int EncryptPDF(sbyte* srcFile, sbyte* desFile, sbyte* password)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Pdf.Facades.PdfFileInfo pdfFileInfo = new Aspose.Pdf.Facades.PdfFileInfo(text);
+			Aspose.Pdf.Facades.PdfFileInfo pdfFileInfo = new Aspose.Pdf.Facades.PdfFileInfo(srcPath);
 			// An already encrypted file is refused with -1 and no message.
 			if (pdfFileInfo.IsEncrypted)
 			{
 				return -1;
 			}
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 			// Every permission is removed except screen-reader access and printing. The same
 			// password serves as both user and owner password.
-			Aspose.Pdf.Facades.DocumentPrivilege forbidAll = Aspose.Pdf.Facades.DocumentPrivilege.ForbidAll;
-			forbidAll.AllowScreenReaders = true;
-			forbidAll.AllowPrint = true;
+			Aspose.Pdf.Facades.DocumentPrivilege privilege = Aspose.Pdf.Facades.DocumentPrivilege.ForbidAll;
+			privilege.AllowScreenReaders = true;
+			privilege.AllowPrint = true;
 			string pwd = new string(password);
-			document.Encrypt(pwd, pwd, forbidAll, Aspose.Pdf.CryptoAlgorithm.AESx256, false);
-			document.Save(text2);
+			document.Encrypt(pwd, pwd, privilege, Aspose.Pdf.CryptoAlgorithm.AESx256, false);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -893,24 +893,24 @@ internal class Module1
 
 	internal static unsafe int DecryptPDF(sbyte* srcFile, sbyte* desFile, sbyte* password)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		string pwd = new string(password);
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text, pwd);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath, pwd);
 			if (document == null)
 			{
 				Console.WriteLine("DecryptPDF failed");
 				return -1;
 			}
 			document.Decrypt();
-			document.Save(text2);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -923,31 +923,31 @@ internal class Module1
 
 	internal static unsafe int ExtractPDFImages(sbyte* srcFile, sbyte* fileDirectory)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(fileDirectory);
-		if (!Directory.Exists(text2))
+		string dirPath = new string(fileDirectory);
+		if (!Directory.Exists(dirPath))
 		{
 			Console.WriteLine("fileDirectory no exists");
 			return -1;
 		}
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 			int num = 1;
-			int count = document.Pages.Count;
-			for (int i = num; i <= count; i++)
+			int pageCount = document.Pages.Count;
+			for (int i = num; i <= pageCount; i++)
 			{
 				int num2 = 1;
-				int count2 = document.Pages[i].Resources.Images.Count;
-				for (int j = num2; j <= count2; j++)
+				int imageCount = document.Pages[i].Resources.Images.Count;
+				for (int j = num2; j <= imageCount; j++)
 				{
 					Aspose.Pdf.XImage xImage = document.Pages[i].Resources.Images[j];
-					FileStream fileStream = new FileStream(text2 + "\\" + i + "-" + j + "_" + "output.jpg", FileMode.Create);
+					FileStream fileStream = new FileStream(dirPath + "\\" + i + "-" + j + "_" + "output.jpg", FileMode.Create);
 					xImage.Save(fileStream, ImageFormat.Jpeg);
 					fileStream.Close();
 				}
@@ -964,24 +964,24 @@ internal class Module1
 
 	internal static unsafe int RemovePDFImages(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
-			int num = 1;
-			while (num <= document.Pages.Count)
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
+			int i = 1;
+			while (i <= document.Pages.Count)
 			{
-				document.Pages[num].Resources.Images.Delete();
-				Console.WriteLine((int)((double)num / (double)document.Pages.Count * 100.0) + "% file deleted");
-				num++;
+				document.Pages[i].Resources.Images.Delete();
+				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file deleted");
+				i++;
 			}
-			document.Save(text2);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -993,18 +993,18 @@ internal class Module1
 
 	internal static unsafe int PDFAddWordWatermark(sbyte* srcFile, sbyte* desFile, sbyte* watermark, int argbColor, sbyte* typeface, double fontSize, double rotation, double opacity, int textPosition)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		string text3 = new string(watermark);
+		string desPath = new string(desFile);
+		string watermarkText = new string(watermark);
 		string familyName = new string(typeface);
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 			int i = 1;
 			while (i <= document.Pages.Count)
 			{
@@ -1017,44 +1017,44 @@ internal class Module1
 				Aspose.Pdf.Color foregroundColor = Aspose.Pdf.Color.FromRgb(Color.FromArgb(128, color));
 				textState.ForegroundColor = foregroundColor;
 				textState.Font = Aspose.Pdf.Text.FontRepository.FindFont(familyName);
-				watermarkArtifact.SetTextAndState(text3, textState);
+				watermarkArtifact.SetTextAndState(watermarkText, textState);
 				// 360 is folded to 0 so that the 0-degree branches below apply.
 				if (rotation == 360.0)
 				{
 					rotation = 0.0;
 				}
-				double value = Math.Abs(rotation);
+				double angle = Math.Abs(rotation);
 				// Text width is estimated as one font size per character, so 8 characters at 24 pt
 				// gives 192.
-				double num = (double)text3.Length * fontSize;
-				Console.WriteLine("watermarkWidth:" + num);
-				double num2 = value * (Math.PI / 180.0);
-				double num3 = Math.Abs(Math.Sin(num2) * num);
-				double num4 = Math.Abs(Math.Cos(num2) * num);
-				Console.WriteLine("top left:" + num3 + " " + num4);
-				int num5 = 0;
+				double watermarkWidth = (double)watermarkText.Length * fontSize;
+				Console.WriteLine("watermarkWidth:" + watermarkWidth);
+				double radians = angle * (Math.PI / 180.0);
+				double verticalExtent = Math.Abs(Math.Sin(radians) * watermarkWidth);
+				double horizontalExtent = Math.Abs(Math.Cos(radians) * watermarkWidth);
+				Console.WriteLine("top left:" + verticalExtent + " " + horizontalExtent);
+				int topMargin = 0;
 				// The top offset depends on the angle. 0 or 180 uses 50 points, 90 or 270 uses the
 				// full text length, and any other angle uses the vertical extent
 				// sin(angle)*length. For example, 10 characters at size 20 and 30 degrees gives
 				// length 200 and top 100.
-				num5 = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)num3) : ((int)num)) : 50);
-				Console.WriteLine("topmargin:" + num5);
-				int num6 = 0;
+				topMargin = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)verticalExtent) : ((int)watermarkWidth)) : 50);
+				Console.WriteLine("topmargin:" + topMargin);
+				int leftMargin = 0;
 				// The left offset is 50 for angles from 0 to 90 and from 270 to 360. It is the
 				// full length at 180, and the horizontal extent cos(angle)*length at other angles.
 				if ((rotation >= 0.0 && rotation <= 90.0) || (rotation >= 270.0 && rotation < 360.0))
 				{
-					num6 = 50;
+					leftMargin = 50;
 				}
 				else if (rotation != 180.0 && rotation != 360.0)
 				{
-					num6 = (int)num4;
+					leftMargin = (int)horizontalExtent;
 				}
 				else
 				{
-					num6 = (int)num;
+					leftMargin = (int)watermarkWidth;
 				}
-				Console.WriteLine("leftmargin:" + num6);
+				Console.WriteLine("leftmargin:" + leftMargin);
 				watermarkArtifact.Rotation = rotation;
 				watermarkArtifact.Opacity = opacity;
 				watermarkArtifact.IsBackground = false;
@@ -1069,22 +1069,22 @@ internal class Module1
 				case 1:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)num6, height - 50.0);
+						point = new Aspose.Pdf.Point((double)leftMargin, height - 50.0);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)num6, height - 50.0);
+						point = new Aspose.Pdf.Point((double)leftMargin, height - 50.0);
 					}
 					else if (rotation == 0.0)
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Left;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
-						watermarkArtifact.LeftMargin = num6;
-						watermarkArtifact.TopMargin = num5;
+						watermarkArtifact.LeftMargin = leftMargin;
+						watermarkArtifact.TopMargin = topMargin;
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)num6, height - (double)num5);
+						point = new Aspose.Pdf.Point((double)leftMargin, height - (double)topMargin);
 					}
 					// At 0 degrees, alignment and margins place the artifact, so no Position is
 					// set.
@@ -1096,23 +1096,23 @@ internal class Module1
 				case 2:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num4 * 0.5, height - 50.0);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, height - 50.0);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + num4 * 0.5 - 50.0, height - 50.0);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5 - 50.0, height - 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + num4 * 0.5, height - (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5, height - (double)topMargin);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num4 * 0.5, height - (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, height - (double)topMargin);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5, height - (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5, height - (double)topMargin);
 					}
 					else if (rotation == 270.0)
 					{
@@ -1120,22 +1120,22 @@ internal class Module1
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num * 0.5 + (double)num6 - 50.0, height - (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin - 50.0, height - (double)topMargin);
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num * 0.5 + (double)num6, height - (double)num5 - 50.0);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, height - (double)topMargin - 50.0);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num * 0.5 + (double)num6, height - (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, height - (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 3:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width - num4, height - 50.0);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, height - 50.0);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
@@ -1143,15 +1143,15 @@ internal class Module1
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, height - (double)num5);
+						point = new Aspose.Pdf.Point(width - 50.0, height - (double)topMargin);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width - num4, height - (double)num5);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, height - (double)topMargin);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, height - (double)num5);
+						point = new Aspose.Pdf.Point(width - 50.0, height - (double)topMargin);
 					}
 					else if (rotation == 270.0)
 					{
@@ -1159,14 +1159,14 @@ internal class Module1
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - num - 50.0 + (double)num6, height - (double)num5);
+						point = new Aspose.Pdf.Point(width - watermarkWidth - 50.0 + (double)leftMargin, height - (double)topMargin);
 					}
 					else
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Right;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
 						watermarkArtifact.RightMargin = 50.0;
-						watermarkArtifact.TopMargin = num5;
+						watermarkArtifact.TopMargin = topMargin;
 					}
 					if (rotation != 0.0)
 					{
@@ -1176,93 +1176,93 @@ internal class Module1
 				case 4:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)num6, height * 0.5 + 50.0);
+						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 + 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point((double)num6, height * 0.5 - 50.0);
+						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - 50.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)num6, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)num6, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)num6, num5 / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point((double)leftMargin, topMargin / 2 + height * 0.5);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)num6, height * 0.5 - (double)num5);
+						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 5:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num4 * 0.5, num5 / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, topMargin / 2 + height * 0.5);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + num4 * 0.5 - 50.0, num5 / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5 - 50.0, topMargin / 2 + height * 0.5);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + num4 * 0.5, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num4 * 0.5, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point(width * 0.5, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5, num5 / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point(width * 0.5, topMargin / 2 + height * 0.5);
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num * 0.5 + (double)num6, height * 0.5 - (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, height * 0.5 - (double)topMargin);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num * 0.5 + (double)num6 - 50.0, height * 0.5 - (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin - 50.0, height * 0.5 - (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 6:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width - num4, num5 / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, topMargin / 2 + height * 0.5);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, num5 / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point(width - 50.0, topMargin / 2 + height * 0.5);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point(width - 50.0, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width - num4, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, height * 0.5 - num5 / 2);
+						point = new Aspose.Pdf.Point(width - 50.0, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, num5 / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point(width - 50.0, topMargin / 2 + height * 0.5);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, num5 / 2 + height * 0.5 + 25.0);
+						point = new Aspose.Pdf.Point(width - 50.0, topMargin / 2 + height * 0.5 + 25.0);
 					}
 					else
 					{
@@ -1280,35 +1280,35 @@ internal class Module1
 					{
 						if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 						{
-							point = new Aspose.Pdf.Point((double)num6, (double)(num5 + 50));
+							point = new Aspose.Pdf.Point((double)leftMargin, (double)(topMargin + 50));
 						}
 						else
 						{
-							point = new Aspose.Pdf.Point((double)num6, 50.0);
+							point = new Aspose.Pdf.Point((double)leftMargin, 50.0);
 						}
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)num6, (double)num5);
+						point = new Aspose.Pdf.Point((double)leftMargin, (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 8:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num4 * 0.5, (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, (double)topMargin);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + num4 * 0.5 - 50.0, (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5 - 50.0, (double)topMargin);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + num4 * 0.5, 50.0);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5, 50.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num4 * 0.5, 50.0);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, 50.0);
 					}
 					else if (rotation == 90.0)
 					{
@@ -1316,26 +1316,26 @@ internal class Module1
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5, (double)num5);
+						point = new Aspose.Pdf.Point(width * 0.5, (double)topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + num * 0.5 - 25.0, (double)(num5 + 50));
+						point = new Aspose.Pdf.Point(width * 0.5 + watermarkWidth * 0.5 - 25.0, (double)(topMargin + 50));
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - num * 0.5 + (double)num6, (double)(num5 - 50));
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, (double)(topMargin - 50));
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 9:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width - num4, (double)num5);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, (double)topMargin);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, (double)num5);
+						point = new Aspose.Pdf.Point(width - 50.0, (double)topMargin);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
@@ -1343,7 +1343,7 @@ internal class Module1
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width - num4, 50.0);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, 50.0);
 					}
 					else if (rotation == 90.0)
 					{
@@ -1351,18 +1351,18 @@ internal class Module1
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, (double)num5);
+						point = new Aspose.Pdf.Point(width - 50.0, (double)topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, (double)num5);
+						point = new Aspose.Pdf.Point(width - 50.0, (double)topMargin);
 					}
 					else
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Right;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Bottom;
 						watermarkArtifact.RightMargin = 50.0;
-						watermarkArtifact.BottomMargin = num5;
+						watermarkArtifact.BottomMargin = topMargin;
 					}
 					if (rotation != 0.0)
 					{
@@ -1374,7 +1374,7 @@ internal class Module1
 				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
 				i++;
 			}
-			document.Save(text2);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -1384,25 +1384,25 @@ internal class Module1
 		return 0;
 	}
 
-	internal static unsafe int PDFAddImageWatermark1(sbyte* srcFile, sbyte* desFile, sbyte* watermark, double rotation, double opacity, int textPosition)
+	internal static unsafe int PDFAddImageWatermark1(sbyte* srcFile, sbyte* desFile, sbyte* watermark, double rotation, double opacity, int imagePosition)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		string text3 = new string(watermark);
+		string desPath = new string(desFile);
+		string imagePath = new string(watermark);
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
-			int width = new Bitmap(text3).Width;
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
+			int width = new Bitmap(imagePath).Width;
 			int i = 1;
 			while (i <= document.Pages.Count)
 			{
 				Aspose.Pdf.BackgroundArtifact backgroundArtifact = new Aspose.Pdf.BackgroundArtifact();
-				FileStream fileStream = File.OpenRead(text3);
+				FileStream fileStream = File.OpenRead(imagePath);
 				backgroundArtifact.BackgroundImage = fileStream;
 				backgroundArtifact.Opacity = opacity;
 				backgroundArtifact.Rotation = rotation;
@@ -1410,20 +1410,20 @@ internal class Module1
 				backgroundArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Center;
 				// Positions 1 to 9 form a 3x3 grid read row by row, 50 points from the nearest edges.
 				// Any other value centres the image.
-				if (textPosition >= 1 && textPosition <= 9)
+				if (imagePosition >= 1 && imagePosition <= 9)
 				{
 					backgroundArtifact.ArtifactHorizontalAlignment = new Aspose.Pdf.HorizontalAlignment[3]
 					{
 						Aspose.Pdf.HorizontalAlignment.Left,
 						Aspose.Pdf.HorizontalAlignment.Center,
 						Aspose.Pdf.HorizontalAlignment.Right
-					}[(textPosition - 1) % 3];
+					}[(imagePosition - 1) % 3];
 					backgroundArtifact.ArtifactVerticalAlignment = new Aspose.Pdf.VerticalAlignment[3]
 					{
 						Aspose.Pdf.VerticalAlignment.Top,
 						Aspose.Pdf.VerticalAlignment.Center,
 						Aspose.Pdf.VerticalAlignment.Bottom
-					}[(textPosition - 1) / 3];
+					}[(imagePosition - 1) / 3];
 					backgroundArtifact.LeftMargin = 50.0;
 					backgroundArtifact.TopMargin = 50.0;
 					backgroundArtifact.RightMargin = 50.0;
@@ -1434,7 +1434,7 @@ internal class Module1
 				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
 				i++;
 			}
-			document.Save(text2);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -1456,59 +1456,59 @@ internal class Module1
 			{
 				rotation = 0.0;
 			}
-			double value = Math.Abs(rotation);
+			double angle = Math.Abs(rotation);
 			Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(imgPath);
 			int width = image.Width;
-			double num = (double)image.Height * imageZoom;
-			double num2 = (double)width * imageZoom;
+			double zoomedHeight = (double)image.Height * imageZoom;
+			double zoomedWidth = (double)width * imageZoom;
 			// The image is resized by the zoom factor, so 400x200 at 0.5 becomes 200x100.
-			image.Resize((int)num2, (int)num, Aspose.Imaging.ResizeType.HighQualityResample);
-			string text = DateTime.Now.ToString("yyyyMMddhhmmssffff");
+			image.Resize((int)zoomedWidth, (int)zoomedHeight, Aspose.Imaging.ResizeType.HighQualityResample);
+			string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
 			// The resized copy goes to a timestamped file under the roaming application data
 			// folder. It is read back through fileStream for every page and deleted after the last
 			// page.
-			string text2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
-			if (!Directory.Exists(text2))
+			string tempDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
+			if (!Directory.Exists(tempDir))
 			{
-				Directory.CreateDirectory(text2);
+				Directory.CreateDirectory(tempDir);
 			}
-			string text3 = text2 + "\\" + text + ".jpg";
-			image.Save(text3);
+			string tempImagePath = tempDir + "\\" + timestamp + ".jpg";
+			image.Save(tempImagePath);
 			image.Dispose();
 			image = null;
-			double num3 = value * (Math.PI / 180.0);
-			double num4 = Math.Abs(Math.Sin(num3)) * num2;
-			FileStream fileStream = File.OpenRead(text3);
-			Console.WriteLine("width2:" + num2);
-			Console.WriteLine("height2:" + num);
-			Console.WriteLine("top:" + num4);
-			double num5 = Math.Abs(Math.Cos(num3) * num2);
-			Console.WriteLine("left:" + num5);
-			int num6 = 0;
+			double radians = angle * (Math.PI / 180.0);
+			double verticalExtent = Math.Abs(Math.Sin(radians)) * zoomedWidth;
+			FileStream fileStream = File.OpenRead(tempImagePath);
+			Console.WriteLine("width2:" + zoomedWidth);
+			Console.WriteLine("height2:" + zoomedHeight);
+			Console.WriteLine("top:" + verticalExtent);
+			double horizontalExtent = Math.Abs(Math.Cos(radians) * zoomedWidth);
+			Console.WriteLine("left:" + horizontalExtent);
+			int topMargin = 0;
 			// These are the same angle rules as the text watermark, using the scaled image width
 			// in place of the text length.
-			num6 = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)num4) : ((int)num2)) : 50);
-			Console.WriteLine("topmargin:" + num6);
-			int num7 = 0;
+			topMargin = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)verticalExtent) : ((int)zoomedWidth)) : 50);
+			Console.WriteLine("topmargin:" + topMargin);
+			int leftMargin = 0;
 			if ((rotation >= 0.0 && rotation <= 90.0) || (rotation >= 270.0 && rotation < 360.0))
 			{
-				num7 = 50;
+				leftMargin = 50;
 			}
 			else if (rotation != 180.0 && rotation != 360.0)
 			{
-				num7 = (int)num5;
+				leftMargin = (int)horizontalExtent;
 			}
 			else
 			{
-				num7 = (int)num2;
+				leftMargin = (int)zoomedWidth;
 			}
-			Console.WriteLine("leftmargin:" + num7);
+			Console.WriteLine("leftmargin:" + leftMargin);
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(pdfStream);
 			int i = 1;
 			while (i <= document.Pages.Count)
 			{
-				double width2 = document.Pages[i].GetPageRect(false).Width;
-				double height2 = document.Pages[i].GetPageRect(false).Height;
+				double pageWidth = document.Pages[i].GetPageRect(false).Width;
+				double pageHeight = document.Pages[i].GetPageRect(false).Height;
 				Aspose.Pdf.WatermarkArtifact watermarkArtifact = new Aspose.Pdf.WatermarkArtifact();
 				watermarkArtifact.SetImage(fileStream);
 				watermarkArtifact.Rotation = rotation;
@@ -1520,36 +1520,36 @@ internal class Module1
 				case 1:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)num7, height2 - 50.0);
+						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight - 50.0);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)num7, height2 - 50.0);
+						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight - 50.0);
 					}
 					else if (rotation == 0.0)
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Left;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
-						watermarkArtifact.LeftMargin = num7;
-						watermarkArtifact.TopMargin = num6;
+						watermarkArtifact.LeftMargin = leftMargin;
+						watermarkArtifact.TopMargin = topMargin;
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Left;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
-						watermarkArtifact.LeftMargin = num7;
-						watermarkArtifact.TopMargin = num6;
+						watermarkArtifact.LeftMargin = leftMargin;
+						watermarkArtifact.TopMargin = topMargin;
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Left;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
-						watermarkArtifact.LeftMargin = num7 + 50;
-						watermarkArtifact.TopMargin = num6 - 50;
+						watermarkArtifact.LeftMargin = leftMargin + 50;
+						watermarkArtifact.TopMargin = topMargin - 50;
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)num7, height2 - (double)num6);
+						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight - (double)topMargin);
 					}
 					if (rotation != 0.0)
 					{
@@ -1559,77 +1559,77 @@ internal class Module1
 				case 2:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num5 * 0.5, height2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5, pageHeight - 50.0);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 + num5 * 0.5 - 25.0, height2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 - 25.0, pageHeight - 50.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num5 * 0.5, height2 - (double)num6 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5, pageHeight - (double)topMargin - 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 + num5 * 0.5 + 50.0, height2 - (double)num6 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 + 50.0, pageHeight - (double)topMargin - 50.0);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5, height2 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, pageHeight - (double)topMargin);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5, height2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, pageHeight - 50.0);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num2 * 0.5 + (double)num7 - 50.0, height2 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin - 50.0, pageHeight - (double)topMargin);
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num2 * 0.5 + (double)num7, height2 - (double)num6 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, pageHeight - (double)topMargin - 50.0);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num2 * 0.5 + (double)num7, height2 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, pageHeight - (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 3:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - num5 - 50.0, height2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, pageHeight - 50.0);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, height2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - 50.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - num5 - 50.0, height2 - (double)num6 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, pageHeight - (double)topMargin - 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, height2 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - (double)topMargin);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, height2 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - (double)topMargin);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, height2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - 50.0);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - num2 - 50.0 + (double)num7, height2 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth - zoomedWidth - 50.0 + (double)leftMargin, pageHeight - (double)topMargin);
 					}
 					else
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Right;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
 						watermarkArtifact.RightMargin = 50.0;
-						watermarkArtifact.TopMargin = num6;
+						watermarkArtifact.TopMargin = topMargin;
 					}
 					if (rotation != 0.0)
 					{
@@ -1639,93 +1639,93 @@ internal class Module1
 				case 4:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)num7, height2 * 0.5 + 50.0);
+						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 + 50.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)num7, height2 * 0.5 - num6 / 2);
+						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point((double)(num7 + 50), height2 * 0.5 - 50.0);
+						point = new Aspose.Pdf.Point((double)(leftMargin + 50), pageHeight * 0.5 - 50.0);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)num7, height2 * 0.5 - num6 / 2);
+						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)num7, num6 / 2 + height2 * 0.5);
+						point = new Aspose.Pdf.Point((double)leftMargin, topMargin / 2 + pageHeight * 0.5);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)num7, height2 * 0.5 - (double)num6);
+						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 - (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 5:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num5 * 0.5, num6 / 2 + height2 * 0.5);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5, topMargin / 2 + pageHeight * 0.5);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 + num5 * 0.5 - 25.0, num6 / 2 + height2 * 0.5);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 - 25.0, topMargin / 2 + pageHeight * 0.5);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num5 * 0.5 + (double)num7, height2 * 0.5 - num6 / 2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 + (double)leftMargin, pageHeight * 0.5 - topMargin / 2 - 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 + num5 * 0.5, height2 * 0.5 - num6 / 2);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5, height2 * 0.5 - num6 / 2);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5, num6 / 2 + height2 * 0.5);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, topMargin / 2 + pageHeight * 0.5);
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num2 * 0.5 + (double)num7, height2 * 0.5 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, pageHeight * 0.5 - (double)topMargin);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num2 * 0.5 + (double)num7 - 50.0, height2 * 0.5 - (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin - 50.0, pageHeight * 0.5 - (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 6:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - num5 - 50.0, num6 / 2 + height2 * 0.5);
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, topMargin / 2 + pageHeight * 0.5);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, num6 / 2 + height2 * 0.5 + 25.0);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, topMargin / 2 + pageHeight * 0.5 + 25.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - num5 - 50.0, height2 * 0.5 - num6 / 2);
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, height2 * 0.5 - num6 / 2);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, height2 * 0.5 - num6 / 2);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, num6 / 2 + height2 * 0.5);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, topMargin / 2 + pageHeight * 0.5);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, num6 / 2 + height2 * 0.5 + 25.0);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, topMargin / 2 + pageHeight * 0.5 + 25.0);
 					}
 					else
 					{
@@ -1743,93 +1743,93 @@ internal class Module1
 					{
 						if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 						{
-							point = new Aspose.Pdf.Point((double)num7, (double)(num6 + 50));
+							point = new Aspose.Pdf.Point((double)leftMargin, (double)(topMargin + 50));
 						}
 						else if (rotation > 90.0 && rotation < 180.0)
 						{
-							point = new Aspose.Pdf.Point((double)(num7 + 50), 50.0);
+							point = new Aspose.Pdf.Point((double)(leftMargin + 50), 50.0);
 						}
 						else
 						{
-							point = new Aspose.Pdf.Point((double)num7, 50.0);
+							point = new Aspose.Pdf.Point((double)leftMargin, 50.0);
 						}
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)num7, (double)num6);
+						point = new Aspose.Pdf.Point((double)leftMargin, (double)topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 8:
 					if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 + num5 * 0.5 - 25.0, (double)(num6 + 50));
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 - 25.0, (double)(topMargin + 50));
 					}
 					else if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num5 * 0.5 - 25.0, (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 - 25.0, (double)topMargin);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num5 * 0.5 + (double)num7, 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 + (double)leftMargin, 50.0);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5, 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, 50.0);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5, (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, (double)topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 + num2 * 0.5 - 25.0, (double)(num6 + 50));
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + zoomedWidth * 0.5 - 25.0, (double)(topMargin + 50));
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 + num5 * 0.5, 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5, 50.0);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width2 * 0.5 - num2 * 0.5 + (double)num7, (double)(num6 - 50));
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, (double)(topMargin - 50));
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 9:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - num5 - 50.0, (double)(num6 + 50));
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, (double)(topMargin + 50));
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, (double)(num6 + 50));
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, (double)(topMargin + 50));
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - num5 - 50.0, 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, 50.0);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, 50.0);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, (double)topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width2 - 50.0, (double)num6);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, (double)topMargin);
 					}
 					else
 					{
 						watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Right;
 						watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Bottom;
 						watermarkArtifact.RightMargin = 50.0;
-						watermarkArtifact.BottomMargin = num6;
+						watermarkArtifact.BottomMargin = topMargin;
 					}
 					if (rotation != 0.0)
 					{
@@ -1841,9 +1841,9 @@ internal class Module1
 				i++;
 			}
 			fileStream.Close();
-			if (File.Exists(text3))
+			if (File.Exists(tempImagePath))
 			{
-				File.Delete(text3);
+				File.Delete(tempImagePath);
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			document.Save(memoryStream, Aspose.Pdf.SaveFormat.Pdf);
@@ -1859,40 +1859,40 @@ internal class Module1
 
 	internal static unsafe int PDFAddImageWatermark(sbyte* srcFile, sbyte* desFile, sbyte* watermark, double imageZoom, double rotation, double opacity, int imagePosition)
 	{
-		string text = new string(srcFile);
-		string text2 = new string(desFile);
-		string path = new string(watermark);
-		FileStream fileStream2 = File.OpenRead(text);
-		Stream stream = AddImgSingleWatermark(fileStream2, path, imageZoom, rotation, opacity, imagePosition);
-		fileStream2.Close();
-		if (stream == null)
+		string srcPath = new string(srcFile);
+		string desPath = new string(desFile);
+		string imagePath = new string(watermark);
+		FileStream srcStream = File.OpenRead(srcPath);
+		Stream watermarkedStream = AddImgSingleWatermark(srcStream, imagePath, imageZoom, rotation, opacity, imagePosition);
+		srcStream.Close();
+		if (watermarkedStream == null)
 		{
 			return -1;
 		}
-		FileStream fileStream = new FileStream(text2, FileMode.Create);
-		stream.CopyTo(fileStream);
-		stream.Close();
-		fileStream.Close();
+		FileStream desStream = new FileStream(desPath, FileMode.Create);
+		watermarkedStream.CopyTo(desStream);
+		watermarkedStream.Close();
+		desStream.Close();
 		return 0;
 	}
 
 	internal static unsafe int PDFAddImageWatermark1(sbyte* srcFile, sbyte* desFile, sbyte* watermark, double imageZoom, double rotation, double opacity, int imagePosition)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		string text3 = new string(watermark);
+		string desPath = new string(desFile);
+		string imagePath = new string(watermark);
 		try
 		{
-			Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 			int i = 1;
 			while (i <= document.Pages.Count)
 			{
-				Aspose.Pdf.ImageStamp imageStamp = new Aspose.Pdf.ImageStamp(text3);
+				Aspose.Pdf.ImageStamp imageStamp = new Aspose.Pdf.ImageStamp(imagePath);
 				imageStamp.Background = true;
 				imageStamp.HorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Center;
 				imageStamp.VerticalAlignment = Aspose.Pdf.VerticalAlignment.Center;
@@ -1979,7 +1979,7 @@ internal class Module1
 				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
 				i++;
 			}
-			document.Save(text2);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -1998,24 +1998,24 @@ internal class Module1
 		try
 		{
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(pdfStream);
-			double value = Math.Abs(rotation);
-			float num = (float)((double)watermarkText.Length * (double)fontSize);
-			double num2 = value * (Math.PI / 180.0);
-			double num3 = Math.Sin(num2) * (double)num;
-			double num4 = Math.Cos(num2) * (double)num;
+			double angle = Math.Abs(rotation);
+			float textLength = (float)((double)watermarkText.Length * (double)fontSize);
+			double radians = angle * (Math.PI / 180.0);
+			double verticalExtent = Math.Sin(radians) * (double)textLength;
+			double horizontalExtent = Math.Cos(radians) * (double)textLength;
 			double width = document.Pages[1].GetPageRect(false).Width;
 			double height = document.Pages[1].GetPageRect(false).Height;
 			// The tile counts come from the page height divided by the rotated text extent, times
 			// density. For example, height 842, rotation 30 and length 200 give an extent of 100,
 			// so 8.42*density rows.
-			int num5 = (int)(height / num3 * density);
-			int num6 = (int)(height / num4 * density);
+			int rowCount = (int)(height / verticalExtent * density);
+			int columnCount = (int)(height / horizontalExtent * density);
 			// At 0 degrees the sine is zero and the division above gives infinity, so the counts
 			// are recomputed from the font size and text length.
 			if (rotation == 0.0)
 			{
-				num5 = (int)(height / (double)fontSize * density);
-				num6 = (int)(height / (double)num * density);
+				rowCount = (int)(height / (double)fontSize * density);
+				columnCount = (int)(height / (double)textLength * density);
 			}
 			int i = 1;
 			while (i <= document.Pages.Count)
@@ -2032,14 +2032,14 @@ internal class Module1
 				watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Left;
 				watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
 				int j = 1;
-				while (j <= num6)
+				while (j <= columnCount)
 				{
 					// The same artifact object is re-added with new margins for every cell.
-					watermarkArtifact.LeftMargin = width / (double)num6 * (double)(j - 1) + (double)fontSize;
+					watermarkArtifact.LeftMargin = width / (double)columnCount * (double)(j - 1) + (double)fontSize;
 					int k = 1;
-					while (k <= num5)
+					while (k <= rowCount)
 					{
-						watermarkArtifact.TopMargin = height / (double)num5 * (double)(k - 1);
+						watermarkArtifact.TopMargin = height / (double)rowCount * (double)(k - 1);
 						document.Pages[i].Artifacts.Add(watermarkArtifact);
 						k++;
 					}
@@ -2063,11 +2063,11 @@ internal class Module1
 	{
 		try
 		{
-			double value = Math.Abs(rotation);
-			float num = (float)((double)watermarkText.Length * (double)fontSize);
-			double num2 = value * (Math.PI / 180.0);
-			double num3 = Math.Abs(Math.Sin(num2) * (double)num);
-			Console.WriteLine(num3);
+			double angle = Math.Abs(rotation);
+			float textLength = (float)((double)watermarkText.Length * (double)fontSize);
+			double radians = angle * (Math.PI / 180.0);
+			double verticalExtent = Math.Abs(Math.Sin(radians) * (double)textLength);
+			Console.WriteLine(verticalExtent);
 			float num4 = (float)((double)watermarkText.Length * (double)fontSize);
 			Console.WriteLine(num4);
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(pdfStream);
@@ -2088,10 +2088,10 @@ internal class Module1
 				// The column step is the page width divided by the column count, but never
 				// narrower than the text. For example, width 595 with 4 columns gives 148, and
 				// text 200 long widens the step to 200.
-				int num5 = (int)(width / (double)watermarkColumnNum);
-				if ((double)num4 >= (double)(float)num5)
+				int columnStep = (int)(width / (double)watermarkColumnNum);
+				if ((double)num4 >= (double)(float)columnStep)
 				{
-					num5 = (int)(double)num4;
+					columnStep = (int)(double)num4;
 				}
 				// A 1x1 grid places a single centred copy.
 				if (watermarkRowNum == 1 && watermarkColumnNum == 1)
@@ -2113,11 +2113,11 @@ internal class Module1
 							{
 								if (j == 1)
 								{
-									watermarkArtifact.LeftMargin = num5;
+									watermarkArtifact.LeftMargin = columnStep;
 								}
 								else
 								{
-									watermarkArtifact.LeftMargin = (double)(float)(j - 1) * (double)fontSize + (float)(j * num5);
+									watermarkArtifact.LeftMargin = (double)(float)(j - 1) * (double)fontSize + (float)(j * columnStep);
 								}
 							}
 							else if (rotation == 90.0 || rotation == 270.0)
@@ -2133,15 +2133,15 @@ internal class Module1
 							}
 							else
 							{
-								watermarkArtifact.LeftMargin = (float)((j - 1) * num5) + (double)fontSize;
+								watermarkArtifact.LeftMargin = (float)((j - 1) * columnStep) + (double)fontSize;
 							}
 						}
 						else
 						{
-							watermarkArtifact.LeftMargin = (float)((j - 1) * num5) + (double)fontSize;
+							watermarkArtifact.LeftMargin = (float)((j - 1) * columnStep) + (double)fontSize;
 						}
-						int num6 = 1;
-						while (num6 <= watermarkRowNum)
+						int k = 1;
+						while (k <= watermarkRowNum)
 						{
 							if (rotation != 0.0 && rotation != 180.0 && rotation != 360.0)
 							{
@@ -2149,24 +2149,24 @@ internal class Module1
 								{
 									if (rotation > 180.0 && rotation < 360.0)
 									{
-										watermarkArtifact.TopMargin = num6 * 100 - 100;
+										watermarkArtifact.TopMargin = k * 100 - 100;
 									}
 									else
 									{
-										watermarkArtifact.TopMargin = height / (double)watermarkRowNum * (double)(num6 - 1) + num3;
+										watermarkArtifact.TopMargin = height / (double)watermarkRowNum * (double)(k - 1) + verticalExtent;
 									}
 								}
 								else
 								{
-									watermarkArtifact.TopMargin = (double)(float)(num6 - 1) * (double)num4 + 30.0;
+									watermarkArtifact.TopMargin = (double)(float)(k - 1) * (double)num4 + 30.0;
 								}
 							}
 							else
 							{
-								watermarkArtifact.TopMargin = height / (double)watermarkRowNum * (double)(num6 - 1) + 50.0;
+								watermarkArtifact.TopMargin = height / (double)watermarkRowNum * (double)(k - 1) + 50.0;
 							}
 							document.Pages[i].Artifacts.Add(watermarkArtifact);
-							num6++;
+							k++;
 						}
 						j++;
 					}
@@ -2187,24 +2187,24 @@ internal class Module1
 
 	internal static unsafe int CustomTextWatermark(sbyte* intputPdf, sbyte* outputPdf, sbyte* watermarkText, float fontSize, int argbColor, sbyte* typeface, double rotation, double opacity)
 	{
-		string text = new string(intputPdf);
-		string text2 = new string(outputPdf);
-		string text3 = new string(watermarkText);
+		string srcPath = new string(intputPdf);
+		string desPath = new string(outputPdf);
+		string watermark = new string(watermarkText);
 		string familyName = new string(typeface);
-		Color color2 = Color.FromArgb(argbColor);
-		Aspose.Pdf.Color fontColor = Aspose.Pdf.Color.FromRgb(Color.FromArgb(128, color2));
+		Color color = Color.FromArgb(argbColor);
+		Aspose.Pdf.Color fontColor = Aspose.Pdf.Color.FromRgb(Color.FromArgb(128, color));
 		// The grid is fixed at 6 rows and 4 columns.
-		FileStream fileStream2 = File.OpenRead(text);
-		Stream stream = AddTextWatermarkCustom(fileStream2, text3, fontSize, fontColor, familyName, rotation, opacity, 6, 4);
-		fileStream2.Close();
-		if (stream == null)
+		FileStream srcStream = File.OpenRead(srcPath);
+		Stream watermarkedStream = AddTextWatermarkCustom(srcStream, watermark, fontSize, fontColor, familyName, rotation, opacity, 6, 4);
+		srcStream.Close();
+		if (watermarkedStream == null)
 		{
 			return -1;
 		}
-		FileStream fileStream = new FileStream(text2, FileMode.Create);
-		stream.CopyTo(fileStream);
-		stream.Close();
-		fileStream.Close();
+		FileStream desStream = new FileStream(desPath, FileMode.Create);
+		watermarkedStream.CopyTo(desStream);
+		watermarkedStream.Close();
+		desStream.Close();
 		return 0;
 	}
 
@@ -2212,34 +2212,34 @@ internal class Module1
 	{
 		try
 		{
-			double value = Math.Abs(rotation);
+			double angle = Math.Abs(rotation);
 			Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(imgPath);
 			int width = image.Width;
-			double num = (double)image.Height * imageZoom;
-			double num2 = (double)width * imageZoom;
-			image.Resize((int)num2, (int)num, Aspose.Imaging.ResizeType.HighQualityResample);
-			string text = DateTime.Now.ToString("yyyyMMddhhmmssffff");
-			string text2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
-			if (!Directory.Exists(text2))
+			double zoomedHeight = (double)image.Height * imageZoom;
+			double zoomedWidth = (double)width * imageZoom;
+			image.Resize((int)zoomedWidth, (int)zoomedHeight, Aspose.Imaging.ResizeType.HighQualityResample);
+			string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
+			string tempDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
+			if (!Directory.Exists(tempDir))
 			{
-				Directory.CreateDirectory(text2);
+				Directory.CreateDirectory(tempDir);
 			}
-			string text3 = text2 + "\\" + text + ".jpg";
-			image.Save(text3);
+			string tempImagePath = tempDir + "\\" + timestamp + ".jpg";
+			image.Save(tempImagePath);
 			image.Dispose();
 			image = null;
-			double num3 = value * (Math.PI / 180.0);
-			double num4 = Math.Abs(Math.Sin(num3)) * num2;
-			FileStream fileStream = File.OpenRead(text3);
-			Console.WriteLine("width2:" + num2);
-			Console.WriteLine("height2:" + num);
-			Console.WriteLine("top:" + num4);
+			double radians = angle * (Math.PI / 180.0);
+			double verticalExtent = Math.Abs(Math.Sin(radians)) * zoomedWidth;
+			FileStream fileStream = File.OpenRead(tempImagePath);
+			Console.WriteLine("width2:" + zoomedWidth);
+			Console.WriteLine("height2:" + zoomedHeight);
+			Console.WriteLine("top:" + verticalExtent);
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(pdfStream);
 			int i = 1;
 			while (i <= document.Pages.Count)
 			{
-				double width2 = document.Pages[i].GetPageRect(false).Width;
-				double height2 = document.Pages[i].GetPageRect(false).Height;
+				double pageWidth = document.Pages[i].GetPageRect(false).Width;
+				double pageHeight = document.Pages[i].GetPageRect(false).Height;
 				Aspose.Pdf.WatermarkArtifact watermarkArtifact = new Aspose.Pdf.WatermarkArtifact();
 				watermarkArtifact.SetImage(fileStream);
 				watermarkArtifact.Rotation = rotation;
@@ -2247,18 +2247,18 @@ internal class Module1
 				watermarkArtifact.IsBackground = false;
 				// Cell sizes come from the page split into columns and rows, widened to the scaled
 				// image size when that is larger.
-				int num5 = (int)(width2 / (double)watermarkColumnNum);
-				int num6 = (int)(height2 / (double)watermarkRowNum);
-				if (num2 >= (double)num5)
+				int columnMargin = (int)(pageWidth / (double)watermarkColumnNum);
+				int rowMargin = (int)(pageHeight / (double)watermarkRowNum);
+				if (zoomedWidth >= (double)columnMargin)
 				{
-					num5 = (int)num2;
+					columnMargin = (int)zoomedWidth;
 				}
-				if (num >= (double)num6)
+				if (zoomedHeight >= (double)rowMargin)
 				{
-					num6 = (int)num;
+					rowMargin = (int)zoomedHeight;
 				}
-				Console.WriteLine("columnMargin:" + num5);
-				Console.WriteLine("rowMargin:" + num6);
+				Console.WriteLine("columnMargin:" + columnMargin);
+				Console.WriteLine("rowMargin:" + rowMargin);
 				if (watermarkRowNum == 1 && watermarkColumnNum == 1)
 				{
 					watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Center;
@@ -2276,7 +2276,7 @@ internal class Module1
 						{
 							if (rotation == 180.0)
 							{
-								watermarkArtifact.LeftMargin = j * num2 + 20.0;
+								watermarkArtifact.LeftMargin = j * zoomedWidth + 20.0;
 							}
 							else if (rotation == 90.0 || rotation == 270.0)
 							{
@@ -2286,65 +2286,65 @@ internal class Module1
 								}
 								else
 								{
-									watermarkArtifact.LeftMargin = (double)((j - 1) * num5 + 100);
+									watermarkArtifact.LeftMargin = (double)((j - 1) * columnMargin + 100);
 								}
 							}
 							else if ((rotation > 90.0 && rotation < 180.0) || (rotation > 180.0 && rotation < 270.0))
 							{
-								if (num2 >= width2 / (double)watermarkColumnNum)
+								if (zoomedWidth >= pageWidth / (double)watermarkColumnNum)
 								{
-									watermarkArtifact.LeftMargin = (double)((j - 1) * num5 + 300);
+									watermarkArtifact.LeftMargin = (double)((j - 1) * columnMargin + 300);
 								}
 								else
 								{
-									watermarkArtifact.LeftMargin = (j - 1) * num5 + num2;
+									watermarkArtifact.LeftMargin = (j - 1) * columnMargin + zoomedWidth;
 								}
 							}
-							else if (num >= height2 / (double)watermarkRowNum)
+							else if (zoomedHeight >= pageHeight / (double)watermarkRowNum)
 							{
-								watermarkArtifact.LeftMargin = (double)((j - 1) * num5 + 150);
+								watermarkArtifact.LeftMargin = (double)((j - 1) * columnMargin + 150);
 							}
 							else
 							{
-								watermarkArtifact.LeftMargin = (j - 1) * num5 + num;
+								watermarkArtifact.LeftMargin = (j - 1) * columnMargin + zoomedHeight;
 							}
 						}
 						else
 						{
-							watermarkArtifact.LeftMargin = (j - 1) * num2 + 20.0;
+							watermarkArtifact.LeftMargin = (j - 1) * zoomedWidth + 20.0;
 						}
-						int num7 = 1;
-						while (num7 <= watermarkRowNum)
+						int k = 1;
+						while (k <= watermarkRowNum)
 						{
 							if (rotation != 0.0 && rotation != 360.0)
 							{
 								if (rotation == 180.0)
 								{
-									watermarkArtifact.TopMargin = (double)((num7 - 1) * num6);
+									watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin);
 								}
 								else if (rotation == 90.0 || rotation == 270.0)
 								{
-									watermarkArtifact.TopMargin = (num7 - 1) * num2 + 20.0;
+									watermarkArtifact.TopMargin = (k - 1) * zoomedWidth + 20.0;
 								}
 								else if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 								{
-									watermarkArtifact.TopMargin = (double)((num7 - 1) * num6);
+									watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin);
 								}
-								else if (num >= height2 / (double)watermarkRowNum)
+								else if (zoomedHeight >= pageHeight / (double)watermarkRowNum)
 								{
-									watermarkArtifact.TopMargin = (double)((num7 - 1) * num6);
+									watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin);
 								}
 								else
 								{
-									watermarkArtifact.TopMargin = (num7 - 1) * num6 + num4;
+									watermarkArtifact.TopMargin = (k - 1) * rowMargin + verticalExtent;
 								}
 							}
 							else
 							{
-								watermarkArtifact.TopMargin = (double)((num7 - 1) * num6 + 20);
+								watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin + 20);
 							}
 							document.Pages[i].Artifacts.Add(watermarkArtifact);
-							num7++;
+							k++;
 						}
 						j++;
 					}
@@ -2352,9 +2352,9 @@ internal class Module1
 				i++;
 			}
 			fileStream.Close();
-			if (File.Exists(text3))
+			if (File.Exists(tempImagePath))
 			{
-				File.Delete(text3);
+				File.Delete(tempImagePath);
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			document.Save(memoryStream, Aspose.Pdf.SaveFormat.Pdf);
@@ -2373,26 +2373,26 @@ internal class Module1
 		try
 		{
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(pdfStream);
-			double value = Math.Abs(rotation);
-			Console.WriteLine(value);
+			double angle = Math.Abs(rotation);
+			Console.WriteLine(angle);
 			Bitmap bitmap = new Bitmap(imgPath);
-			int width = bitmap.Width;
-			int height = bitmap.Height;
+			int imageWidth = bitmap.Width;
+			int imageHeight = bitmap.Height;
 			bitmap.Dispose();
-			double num = value * (Math.PI / 180.0);
-			double num2 = width;
-			double num3 = Math.Sin(num) * num2;
-			double num4 = Math.Cos(num) * num2;
-			double width2 = document.Pages[1].GetPageRect(false).Width;
-			double height2 = document.Pages[1].GetPageRect(false).Height;
-			int num5 = (int)(height2 / num3 * density);
-			int num6 = (int)(height2 / num4 * density);
+			double radians = angle * (Math.PI / 180.0);
+			double num2 = imageWidth;
+			double verticalExtent = Math.Sin(radians) * num2;
+			double horizontalExtent = Math.Cos(radians) * num2;
+			double pageWidth = document.Pages[1].GetPageRect(false).Width;
+			double pageHeight = document.Pages[1].GetPageRect(false).Height;
+			int rowCount = (int)(pageHeight / verticalExtent * density);
+			int columnCount = (int)(pageHeight / horizontalExtent * density);
 			if (rotation == 0.0)
 			{
 				// At 0 degrees the sine is zero, so the row and column counts use the bitmap
 				// height and width instead.
-				num5 = (int)(height2 / (double)height * density);
-				num6 = (int)(height2 / num2 * density);
+				rowCount = (int)(pageHeight / (double)imageHeight * density);
+				columnCount = (int)(pageHeight / num2 * density);
 			}
 			int i = 1;
 			while (i <= document.Pages.Count)
@@ -2406,13 +2406,13 @@ internal class Module1
 				watermarkArtifact.ArtifactHorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Left;
 				watermarkArtifact.ArtifactVerticalAlignment = Aspose.Pdf.VerticalAlignment.Top;
 				int j = 1;
-				while (j <= num6)
+				while (j <= columnCount)
 				{
-					watermarkArtifact.LeftMargin = width2 / (double)num6 * (double)(j - 1) + (double)height;
+					watermarkArtifact.LeftMargin = pageWidth / (double)columnCount * (double)(j - 1) + (double)imageHeight;
 					int k = 1;
-					while (k <= num5)
+					while (k <= rowCount)
 					{
-						watermarkArtifact.TopMargin = height2 / (double)num5 * (double)(k - 1) + num3;
+						watermarkArtifact.TopMargin = pageHeight / (double)rowCount * (double)(k - 1) + verticalExtent;
 						document.Pages[i].Artifacts.Add(watermarkArtifact);
 						k++;
 					}
@@ -2435,43 +2435,43 @@ internal class Module1
 
 	internal static unsafe int CustomImageWatermark(sbyte* intputPdf, sbyte* outputPdf, sbyte* watermarkImage, double imageZoom, double rotation, double opacity)
 	{
-		string text = new string(intputPdf);
-		string text2 = new string(outputPdf);
-		string path = new string(watermarkImage);
+		string srcPath = new string(intputPdf);
+		string desPath = new string(outputPdf);
+		string imagePath = new string(watermarkImage);
 		// The grid is fixed at 6 rows and 3 columns.
-		FileStream fileStream2 = File.OpenRead(text);
-		Stream stream = AddImgWatermarkCustom(fileStream2, path, imageZoom, rotation, opacity, 6, 3);
-		fileStream2.Close();
-		if (stream == null)
+		FileStream srcStream = File.OpenRead(srcPath);
+		Stream watermarkedStream = AddImgWatermarkCustom(srcStream, imagePath, imageZoom, rotation, opacity, 6, 3);
+		srcStream.Close();
+		if (watermarkedStream == null)
 		{
 			return -1;
 		}
-		FileStream fileStream = new FileStream(text2, FileMode.Create);
-		stream.CopyTo(fileStream);
-		stream.Close();
-		fileStream.Close();
+		FileStream desStream = new FileStream(desPath, FileMode.Create);
+		watermarkedStream.CopyTo(desStream);
+		watermarkedStream.Close();
+		desStream.Close();
 		return 0;
 	}
 
 	internal static unsafe int PDFInsertPDF(sbyte* srcFile, int insertLocation, sbyte* portFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(portFile);
-		if (!File.Exists(text2))
+		string portPath = new string(portFile);
+		if (!File.Exists(portPath))
 		{
 			Console.WriteLine("portFile no exists");
 			return -1;
 		}
 		try
 		{
-			int count = new Aspose.Pdf.Document(text2).Pages.Count;
-			string outputFile = new string(desFile);
-			new Aspose.Pdf.Facades.PdfFileEditor().Insert(text, insertLocation, text2, 1, count, outputFile);
+			int count = new Aspose.Pdf.Document(portPath).Pages.Count;
+			string desPath = new string(desFile);
+			new Aspose.Pdf.Facades.PdfFileEditor().Insert(srcPath, insertLocation, portPath, 1, count, desPath);
 		}
 		catch (Exception ex)
 		{
@@ -2484,44 +2484,44 @@ internal class Module1
 
 	internal static unsafe int GetFilePages(sbyte* srcFile)
 	{
-		string text = new string(srcFile);
-		Console.WriteLine(text);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		Console.WriteLine(srcPath);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
 		// The extension is lowercased, so .PDF and .pdf both match.
-		string text2 = Path.GetExtension(text).ToLower();
+		string extension = Path.GetExtension(srcPath).ToLower();
 		int result = 0;
 		try
 		{
 			// The count means Word pages, slides, worksheets or PDF pages, depending on the type.
 			// Any other extension gives 0.
-			if (!(text2 == ".doc") && !(text2 == ".docx"))
+			if (!(extension == ".doc") && !(extension == ".docx"))
 			{
-				if (!(text2 == ".ppt") && !(text2 == ".pptx"))
+				if (!(extension == ".ppt") && !(extension == ".pptx"))
 				{
-					if (!(text2 == ".xls") && !(text2 == ".xlsx"))
+					if (!(extension == ".xls") && !(extension == ".xlsx"))
 					{
-						if (text2 == ".pdf")
+						if (extension == ".pdf")
 						{
-							result = new Aspose.Pdf.Document(text).Pages.Count;
+							result = new Aspose.Pdf.Document(srcPath).Pages.Count;
 						}
 					}
 					else
 					{
-						result = new Aspose.Cells.Workbook(text).Worksheets.Count;
+						result = new Aspose.Cells.Workbook(srcPath).Worksheets.Count;
 					}
 				}
 				else
 				{
-					result = new Aspose.Slides.Presentation(text).Slides.Count;
+					result = new Aspose.Slides.Presentation(srcPath).Slides.Count;
 				}
 			}
 			else
 			{
-				result = new Aspose.Words.Document(text).PageCount;
+				result = new Aspose.Words.Document(srcPath).PageCount;
 			}
 		}
 		catch (Exception ex)
@@ -2534,22 +2534,22 @@ internal class Module1
 
 	internal static unsafe int DocToTXT(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		if (Path.GetExtension(text2) != ".txt")
+		string desPath = new string(desFile);
+		if (Path.GetExtension(desPath) != ".txt")
 		{
 			Console.WriteLine("outfile fileFormat not right");
 			return -1;
 		}
 		try
 		{
-			Aspose.Words.Document document = new Aspose.Words.Document(text);
-			document.Save(text2);
+			Aspose.Words.Document document = new Aspose.Words.Document(srcPath);
+			document.Save(desPath);
 		}
 		catch (Exception ex)
 		{
@@ -2562,15 +2562,15 @@ internal class Module1
 
 	internal static unsafe int PDFIsEncrypted(sbyte* srcFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
 		try
 		{
-			return new Aspose.Pdf.Facades.PdfFileInfo(text).IsEncrypted ? 1 : 0;
+			return new Aspose.Pdf.Facades.PdfFileInfo(srcPath).IsEncrypted ? 1 : 0;
 		}
 		catch (Exception ex)
 		{
@@ -2583,26 +2583,26 @@ internal class Module1
 	{
 		int result = 0;
 		bool flag = true;
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
 		// The extension is compared as it stands, so upper-case extensions fall through to "not
 		// supported".
-		string text2 = Path.GetExtension(text);
+		string extension = Path.GetExtension(srcPath);
 		try
 		{
-			if (!(text2 == ".doc") && !(text2 == ".docx"))
+			if (!(extension == ".doc") && !(extension == ".docx"))
 			{
-				if (!(text2 == ".xls") && !(text2 == ".xlsx"))
+				if (!(extension == ".xls") && !(extension == ".xlsx"))
 				{
-					if (!(text2 == ".ppt") && !(text2 == ".pptx"))
+					if (!(extension == ".ppt") && !(extension == ".pptx"))
 					{
-						if (text2 == ".pdf")
+						if (extension == ".pdf")
 						{
-							result = (new Aspose.Pdf.Facades.PdfFileInfo(text).IsEncrypted ? 1 : 0);
+							result = (new Aspose.Pdf.Facades.PdfFileInfo(srcPath).IsEncrypted ? 1 : 0);
 						}
 						else
 						{
@@ -2614,19 +2614,19 @@ internal class Module1
 					{
 						Aspose.Slides.LoadOptions loadOptions = new Aspose.Slides.LoadOptions();
 						loadOptions.OnlyLoadDocumentProperties = true;
-						Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(text, loadOptions);
+						Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath, loadOptions);
 						// Write protection also counts as encrypted for presentations.
 						result = (((presentation.ProtectionManager.IsEncrypted == flag) || (presentation.ProtectionManager.IsWriteProtected == flag)) ? 1 : 0);
 					}
 				}
 				else
 				{
-					result = (Aspose.Cells.FileFormatUtil.DetectFileFormat(text).IsEncrypted ? 1 : 0);
+					result = (Aspose.Cells.FileFormatUtil.DetectFileFormat(srcPath).IsEncrypted ? 1 : 0);
 				}
 			}
 			else
 			{
-				result = (Aspose.Words.FileFormatUtil.DetectFileFormat(text).IsEncrypted ? 1 : 0);
+				result = (Aspose.Words.FileFormatUtil.DetectFileFormat(srcPath).IsEncrypted ? 1 : 0);
 			}
 		}
 		catch (Exception ex)
@@ -2646,8 +2646,8 @@ internal class Module1
 
 	internal static unsafe int FileIsBad(sbyte* srcFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
@@ -2659,35 +2659,35 @@ internal class Module1
 		{
 			return 0;
 		}
-		string text2 = Path.GetExtension(text);
+		string extension = Path.GetExtension(srcPath);
 		try
 		{
-			if (!(text2 == ".doc") && !(text2 == ".docx"))
+			if (!(extension == ".doc") && !(extension == ".docx"))
 			{
-				if (!(text2 == ".xls") && !(text2 == ".xlsx"))
+				if (!(extension == ".xls") && !(extension == ".xlsx"))
 				{
-					if (!(text2 == ".ppt") && !(text2 == ".pptx"))
+					if (!(extension == ".ppt") && !(extension == ".pptx"))
 					{
 						// Loading is the check. If the library opens the file it is not bad, and
 						// any exception returns 1.
-						if (text2 == ".pdf")
+						if (extension == ".pdf")
 						{
-							Aspose.Pdf.Document document = new Aspose.Pdf.Document(text);
+							Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
 							return 0;
 						}
 						Console.WriteLine("srcFile format not supported");
 						return -1;
 					}
-					Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(text);
+					Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath);
 				}
 				else
 				{
-					Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(text);
+					Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(srcPath);
 				}
 			}
 			else
 			{
-				Aspose.Words.Document document2 = new Aspose.Words.Document(text);
+				Aspose.Words.Document document2 = new Aspose.Words.Document(srcPath);
 			}
 		}
 		catch (Exception ex)
@@ -2700,53 +2700,53 @@ internal class Module1
 
 	internal static unsafe int DocToEXCEL(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		string str = DateTime.Now.ToString("yyyyMMddhhmmssffff");
-		string text3 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
-		if (!Directory.Exists(text3))
+		string desPath = new string(desFile);
+		string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
+		string tempDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
+		if (!Directory.Exists(tempDir))
 		{
-			Directory.CreateDirectory(text3);
+			Directory.CreateDirectory(tempDir);
 		}
-		string text4 = text3 + "\\" + str + ".html";
+		string htmlPath = tempDir + "\\" + timestamp + ".html";
 		try
 		{
-			Aspose.Words.Document document = new Aspose.Words.Document(text);
+			Aspose.Words.Document document = new Aspose.Words.Document(srcPath);
 			// The Word document goes through a temporary HTML file that the spreadsheet library
 			// then loads. The temporary file is deleted only when conversion succeeds.
-			document.Save(text4, Aspose.Words.SaveFormat.Html);
-			Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(text4);
-			workbook.Save(text2);
+			document.Save(htmlPath, Aspose.Words.SaveFormat.Html);
+			Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(htmlPath);
+			workbook.Save(desPath);
 		}
 		catch (Exception ex)
 		{
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		if (File.Exists(text4))
+		if (File.Exists(htmlPath))
 		{
-			File.Delete(text4);
+			File.Delete(htmlPath);
 		}
 		return 0;
 	}
 
 	internal static unsafe int CompressGIF(sbyte* srcFile, sbyte* desFile, int quality)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read);
+			FileStream fileStream = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
 			Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(fileStream);
 			Aspose.Imaging.ImageOptions.GifOptions gifOptions = new Aspose.Imaging.ImageOptions.GifOptions();
 			gifOptions.IsPaletteSorted = false;
@@ -2755,7 +2755,7 @@ internal class Module1
 			gifOptions.MaxDiff = (100 - quality) * 5;
 			gifOptions.ColorResolution = 7;
 			gifOptions.Palette = Aspose.Imaging.ColorPaletteHelper.GetCloseImagePalette((Aspose.Imaging.RasterImage)image, 256);
-			image.Save(text2, gifOptions);
+			image.Save(desPath, gifOptions);
 			fileStream.Close();
 			fileStream.Dispose();
 			image.Dispose();
@@ -2770,18 +2770,18 @@ internal class Module1
 
 	internal static unsafe int ImageTojpeg(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string path = new string(desFile);
+		string desPath = new string(desFile);
 		try
 		{
-			Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(text);
+			Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(srcPath);
 			Aspose.Imaging.ImageOptions.JpegOptions jpegOptions = new Aspose.Imaging.ImageOptions.JpegOptions();
-			image.Save(path, jpegOptions);
+			image.Save(desPath, jpegOptions);
 			image.Dispose();
 			image = null;
 		}
@@ -2795,39 +2795,39 @@ internal class Module1
 
 	internal static unsafe int CompressImage(sbyte* srcFile, sbyte* desFile, int quality)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		string text3 = Path.GetExtension(text).ToLower();
-		FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read);
+		string desPath = new string(desFile);
+		string extension = Path.GetExtension(srcPath).ToLower();
+		FileStream fileStream = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
 		Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(fileStream);
 		try
 		{
-			if (!(text3 == ".jpg") && !(text3 == ".jpeg"))
+			if (!(extension == ".jpg") && !(extension == ".jpeg"))
 			{
-				if (text3 == ".bmp")
+				if (extension == ".bmp")
 				{
-					List<Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>> list = new List<Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>>();
-					list.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rgb, 1));
-					list.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rgb, 4));
-					list.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rgb, 8));
-					list.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rle8, 8));
-					list.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rle4, 4));
-					int item = list[0].Item2;
-					Aspose.Imaging.FileFormats.Bmp.BitmapCompression item2 = list[0].Item1;
+					List<Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>> compressions = new List<Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>>();
+					compressions.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rgb, 1));
+					compressions.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rgb, 4));
+					compressions.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rgb, 8));
+					compressions.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rle8, 8));
+					compressions.Add(new Tuple<Aspose.Imaging.FileFormats.Bmp.BitmapCompression, int>(Aspose.Imaging.FileFormats.Bmp.BitmapCompression.Rle4, 4));
+					int bitsPerPixel = compressions[0].Item2;
+					Aspose.Imaging.FileFormats.Bmp.BitmapCompression compression = compressions[0].Item1;
 					Aspose.Imaging.ImageOptions.BmpOptions bmpOptions = new Aspose.Imaging.ImageOptions.BmpOptions();
-					bmpOptions.Compression = item2;
-					bmpOptions.BitsPerPixel = item;
+					bmpOptions.Compression = compression;
+					bmpOptions.BitsPerPixel = bitsPerPixel;
 					// The palette size is 2 raised to the bits per pixel. Only the first entry in
 					// the list (Rgb, 1 bit) is used, so the palette has 1 << 1 = 2 colours.
-					bmpOptions.Palette = Aspose.Imaging.ColorPaletteHelper.GetCloseImagePalette((Aspose.Imaging.RasterImage)image, 1 << item);
-					image.Save(text2, bmpOptions);
+					bmpOptions.Palette = Aspose.Imaging.ColorPaletteHelper.GetCloseImagePalette((Aspose.Imaging.RasterImage)image, 1 << bitsPerPixel);
+					image.Save(desPath, bmpOptions);
 				}
-				else if (text3 == ".png")
+				else if (extension == ".png")
 				{
 					Aspose.Imaging.ImageOptions.PngOptions pngOptions = new Aspose.Imaging.ImageOptions.PngOptions();
 					// The compression level falls as quality rises. Integer division means quality
@@ -2836,9 +2836,9 @@ internal class Module1
 					pngOptions.Progressive = true;
 					pngOptions.ColorType = Aspose.Imaging.FileFormats.Png.PngColorType.IndexedColor;
 					pngOptions.Palette = Aspose.Imaging.ColorPaletteHelper.GetCloseImagePalette((Aspose.Imaging.RasterImage)image, 32);
-					image.Save(text2, pngOptions);
+					image.Save(desPath, pngOptions);
 				}
-				else if (text3 == ".gif")
+				else if (extension == ".gif")
 				{
 					// A GIF is reopened from its path and passed the same quality.
 					if (CompressGIF(srcFile, desFile, quality) != 0)
@@ -2860,7 +2860,7 @@ internal class Module1
 				jpegOptions.CompressionType = Aspose.Imaging.FileFormats.Jpeg.JpegCompressionMode.Progressive;
 				jpegOptions.ColorType = Aspose.Imaging.FileFormats.Jpeg.JpegCompressionColorMode.YCbCr;
 				jpegOptions.Quality = quality;
-				image.Save(text2, jpegOptions);
+				image.Save(desPath, jpegOptions);
 			}
 		}
 		catch (Exception ex)
@@ -2916,65 +2916,65 @@ internal class Module1
 			Console.WriteLine("srcFile no exists");
 			return null;
 		}
-		string text;
+		string pathSeparator;
 		// The separator is taken from the path itself. A bare file name containing neither
 		// separator is rejected.
 		if (srcPath.Contains("\\"))
 		{
-			text = "\\";
+			pathSeparator = "\\";
 		}
 		else if (srcPath.Contains("/"))
 		{
-			text = "/";
+			pathSeparator = "/";
 		}
 		else
 		{
 			Console.WriteLine("path is error");
 			return null;
 		}
-		char[] separator = text.ToCharArray();
-		string[] array = srcPath.Split(separator);
-		string fileStem = Path.GetFileNameWithoutExtension(array[array.Length - 1]);
+		char[] separator = pathSeparator.ToCharArray();
+		string[] pathParts = srcPath.Split(separator);
+		string fileStem = Path.GetFileNameWithoutExtension(pathParts[pathParts.Length - 1]);
 		Console.WriteLine("ExtractImages 111");
-		int num = srcPath.LastIndexOf(text);
+		int lastSeparator = srcPath.LastIndexOf(pathSeparator);
 		// Images go into a folder named after the file stem next to the source, so C:\a\deck.pptx
 		// gives C:\a\deck. The folder is deleted afterwards, so a name already taken gets
 		// underscores appended until it is new.
-		string text2 = srcPath.Substring(0, num) + text + fileStem;
-		while (Directory.Exists(text2))
+		string imageDir = srcPath.Substring(0, lastSeparator) + pathSeparator + fileStem;
+		while (Directory.Exists(imageDir))
 		{
-			text2 += "_";
+			imageDir += "_";
 		}
-		Console.WriteLine(text2);
-		List<string> list = new List<string>();
-		if (!Directory.Exists(text2))
+		Console.WriteLine(imageDir);
+		List<string> imagePaths = new List<string>();
+		if (!Directory.Exists(imageDir))
 		{
-			Directory.CreateDirectory(text2);
+			Directory.CreateDirectory(imageDir);
 		}
 		try
 		{
 			Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath);
 			int count = presentation.Images.Count;
-			Aspose.Slides.IPPImage iPPImage = null;
+			Aspose.Slides.IPPImage image = null;
 			ImageFormat imageFormat = ImageFormat.Jpeg;
-			int num2 = 1;
-			string text3 = "";
+			int imageNumber = 1;
+			string extension = "";
 			string text4 = "Image_";
 			IEnumerator<Aspose.Slides.IPPImage> enumerator = presentation.Images.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					iPPImage = enumerator.Current;
-					text3 = iPPImage.ContentType;
-					text3 = text3.Remove(0, text3.IndexOf("/") + 1);
-					imageFormat = GetImageFormat(text3);
-					string str = DateTime.Now.ToString("yyyyMMddhhmmssffff");
-					string text5 = text4 + str + num2 + "." + text3;
-					string text6 = text2 + text + text5;
-					iPPImage.SystemImage.Save(text6, imageFormat);
-					list.Add(text6);
-					num2++;
+					image = enumerator.Current;
+					extension = image.ContentType;
+					extension = extension.Remove(0, extension.IndexOf("/") + 1);
+					imageFormat = GetImageFormat(extension);
+					string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
+					string fileName = text4 + timestamp + imageNumber + "." + extension;
+					string imagePath = imageDir + pathSeparator + fileName;
+					image.SystemImage.Save(imagePath, imageFormat);
+					imagePaths.Add(imagePath);
+					imageNumber++;
 				}
 			}
 			finally
@@ -2983,9 +2983,9 @@ internal class Module1
 			}
 			// num2 starts at 1, so a value of 1 or less means no image was saved and the empty
 			// folder is removed.
-			if (num2 <= 1)
+			if (imageNumber <= 1)
 			{
-				DeleteDirectory(text2);
+				DeleteDirectory(imageDir);
 			}
 		}
 		catch (Exception ex)
@@ -2993,37 +2993,37 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return null;
 		}
-		return list;
+		return imagePaths;
 	}
 
 	internal static List<string> ExtractWordImages(string srcPath)
 	{
-		string text;
+		string pathSeparator;
 		if (srcPath.Contains("\\"))
 		{
-			text = "\\";
+			pathSeparator = "\\";
 		}
 		else if (srcPath.Contains("/"))
 		{
-			text = "/";
+			pathSeparator = "/";
 		}
 		else
 		{
 			Console.WriteLine("path is error");
 			return null;
 		}
-		char[] separator = text.ToCharArray();
-		string[] array = srcPath.Split(separator);
-		string fileStem = Path.GetFileNameWithoutExtension(array[array.Length - 1]);
-		int num = srcPath.LastIndexOf(text);
-		string text2 = srcPath.Substring(0, num) + text + fileStem;
-		while (Directory.Exists(text2))
+		char[] separator = pathSeparator.ToCharArray();
+		string[] pathParts = srcPath.Split(separator);
+		string fileStem = Path.GetFileNameWithoutExtension(pathParts[pathParts.Length - 1]);
+		int lastSeparator = srcPath.LastIndexOf(pathSeparator);
+		string imageDir = srcPath.Substring(0, lastSeparator) + pathSeparator + fileStem;
+		while (Directory.Exists(imageDir))
 		{
-			text2 += "_";
+			imageDir += "_";
 		}
-		if (!Directory.Exists(text2))
+		if (!Directory.Exists(imageDir))
 		{
-			Directory.CreateDirectory(text2);
+			Directory.CreateDirectory(imageDir);
 		}
 		Console.WriteLine("ExtractWordImages 111");
 		try
@@ -3034,10 +3034,10 @@ internal class Module1
 			Console.WriteLine("ExtractWordImages 1112");
 			document.Cleanup();
 			Console.WriteLine("ExtractWordImages 1113");
-			List<string> list = new List<string>();
+			List<string> imagePaths = new List<string>();
 			Console.WriteLine("ExtractWordImages 222");
 			Aspose.Words.NodeCollection childNodes = document.GetChildNodes(Aspose.Words.NodeType.Shape, true);
-			int num2 = 0;
+			int imageCount = 0;
 			IEnumerator<Aspose.Words.Node> enumerator = childNodes.GetEnumerator();
 			try
 			{
@@ -3051,30 +3051,30 @@ internal class Module1
 					Console.WriteLine("ExtractImages 333");
 					// A timestamp plus a counter keeps names distinct when several images are
 					// saved in the same tick.
-					string text3 = DateTime.Now.ToString("yyyyMMddhhmmssffff") + num2 + "." + shape.ImageData.ImageType.ToString();
-					string text4 = text2 + text + text3;
-					string text5 = shape.ImageData.ImageType.ToString().ToLower();
-					Console.WriteLine("提取的图片类型：" + text5);
+					string fileName = DateTime.Now.ToString("yyyyMMddhhmmssffff") + imageCount + "." + shape.ImageData.ImageType.ToString();
+					string imagePath = imageDir + pathSeparator + fileName;
+					string imageType = shape.ImageData.ImageType.ToString().ToLower();
+					Console.WriteLine("提取的图片类型：" + imageType);
 					// Other image types are first saved as they are and then re-encoded to JPEG.
 					// The returned path is the JPEG one.
-					if (text5 == "jpg" || text5 == "jpeg" || text5 == "bmp" || text5 == "png")
+					if (imageType == "jpg" || imageType == "jpeg" || imageType == "bmp" || imageType == "png")
 					{
-						shape.ImageData.Save(text4);
+						shape.ImageData.Save(imagePath);
 					}
 					else
 					{
-						shape.ImageData.Save(text4);
-						Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(text4);
+						shape.ImageData.Save(imagePath);
+						Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(imagePath);
 						Aspose.Imaging.ImageOptions.JpegOptions jpegOptions = new Aspose.Imaging.ImageOptions.JpegOptions();
-						string str = DateTime.Now.ToString("yyyyMMddhhmmssffff") + num2;
-						text4 = text2 + text + str + ".jpg";
-						image.Save(text4, jpegOptions);
+						string jpegStem = DateTime.Now.ToString("yyyyMMddhhmmssffff") + imageCount;
+						imagePath = imageDir + pathSeparator + jpegStem + ".jpg";
+						image.Save(imagePath, jpegOptions);
 						image.Dispose();
 					}
-					list.Add(text4);
-					Console.WriteLine("提取图片：" + text4);
+					imagePaths.Add(imagePath);
+					Console.WriteLine("提取图片：" + imagePath);
 					Console.WriteLine("ExtractImages 444");
-					num2++;
+					imageCount++;
 				}
 			}
 			finally
@@ -3082,12 +3082,12 @@ internal class Module1
 				enumerator?.Dispose();
 			}
 			Console.WriteLine("ExtractImages 555");
-			if (num2 <= 0)
+			if (imageCount <= 0)
 			{
-				DeleteDirectory(text2);
+				DeleteDirectory(imageDir);
 			}
-			Console.WriteLine("提取图片数量：" + num2);
-			return list;
+			Console.WriteLine("提取图片数量：" + imageCount);
+			return imagePaths;
 		}
 		catch (Exception ex)
 		{
@@ -3103,70 +3103,70 @@ internal class Module1
 			Console.WriteLine("srcFile no exists");
 			return null;
 		}
-		string text;
+		string pathSeparator;
 		if (srcPath.Contains("\\"))
 		{
-			text = "\\";
+			pathSeparator = "\\";
 		}
 		else if (srcPath.Contains("/"))
 		{
-			text = "/";
+			pathSeparator = "/";
 		}
 		else
 		{
 			Console.WriteLine("path is error");
 			return null;
 		}
-		char[] separator = text.ToCharArray();
-		string[] array = srcPath.Split(separator);
-		string fileStem = Path.GetFileNameWithoutExtension(array[array.Length - 1]);
+		char[] separator = pathSeparator.ToCharArray();
+		string[] pathParts = srcPath.Split(separator);
+		string fileStem = Path.GetFileNameWithoutExtension(pathParts[pathParts.Length - 1]);
 		Console.WriteLine("ExtractImages 111");
-		int num = srcPath.LastIndexOf(text);
-		string text2 = srcPath.Substring(0, num) + text + fileStem;
-		while (Directory.Exists(text2))
+		int lastSeparator = srcPath.LastIndexOf(pathSeparator);
+		string imageDir = srcPath.Substring(0, lastSeparator) + pathSeparator + fileStem;
+		while (Directory.Exists(imageDir))
 		{
-			text2 += "_";
+			imageDir += "_";
 		}
-		Console.WriteLine(text2);
-		if (!Directory.Exists(text2))
+		Console.WriteLine(imageDir);
+		if (!Directory.Exists(imageDir))
 		{
-			Directory.CreateDirectory(text2);
+			Directory.CreateDirectory(imageDir);
 		}
-		List<string> list = new List<string>();
+		List<string> imagePaths = new List<string>();
 		try
 		{
 			Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(srcPath);
-			int count = workbook.Worksheets.Count;
-			int num2 = 1;
+			int sheetCount = workbook.Worksheets.Count;
+			int imageNumber = 1;
 			int i = 0;
-			int num3 = count;
+			int num3 = sheetCount;
 			while (i < num3)
 			{
 				Aspose.Cells.Worksheet worksheet = workbook.Worksheets[i];
-				int count2 = worksheet.Pictures.Count;
-				Console.WriteLine("此表图片数量：" + count2);
+				int pictureCount = worksheet.Pictures.Count;
+				Console.WriteLine("此表图片数量：" + pictureCount);
 				int j = 0;
-				int num4 = count2;
+				int num4 = pictureCount;
 				while (j < num4)
 				{
 					Aspose.Cells.Drawing.Picture picture = worksheet.Pictures[j];
-					string text3 = picture.ImageType.ToString();
-					Console.WriteLine("提取的图片类型：" + text3);
+					string imageType = picture.ImageType.ToString();
+					Console.WriteLine("提取的图片类型：" + imageType);
 					Aspose.Cells.Rendering.ImageOrPrintOptions imageOrPrintOptions = new Aspose.Cells.Rendering.ImageOrPrintOptions();
 					imageOrPrintOptions.ImageType = Aspose.Cells.Drawing.ImageType.Jpeg;
 					imageOrPrintOptions.ImageFormat = ImageFormat.Jpeg;
-					string text4 = "xlsx_" + DateTime.Now.ToString("yyyyMMddhhmmssffff") + num2 + ".jpeg";
-					string text5 = text2 + text + text4;
-					picture.ToImage(text5, imageOrPrintOptions);
-					list.Add(text5);
-					num2++;
+					string fileName = "xlsx_" + DateTime.Now.ToString("yyyyMMddhhmmssffff") + imageNumber + ".jpeg";
+					string imagePath = imageDir + pathSeparator + fileName;
+					picture.ToImage(imagePath, imageOrPrintOptions);
+					imagePaths.Add(imagePath);
+					imageNumber++;
 					j++;
 				}
 				i++;
 			}
-			if (num2 <= 1)
+			if (imageNumber <= 1)
 			{
-				DeleteDirectory(text2);
+				DeleteDirectory(imageDir);
 			}
 		}
 		catch (Exception ex)
@@ -3174,7 +3174,7 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return null;
 		}
-		return list;
+		return imagePaths;
 	}
 
 	/// <summary>
@@ -3193,14 +3193,14 @@ internal class Module1
 			Console.WriteLine("imagePath is 0");
 			return null;
 		}
-		string text;
+		string pathSeparator;
 		if (imagePath[0].Contains("\\"))
 		{
-			text = "\\";
+			pathSeparator = "\\";
 		}
 		else if (imagePath[0].Contains("/"))
 		{
-			text = "/";
+			pathSeparator = "/";
 		}
 		else
 		{
@@ -3210,31 +3210,31 @@ internal class Module1
 		try
 		{
 			// New names are a timestamp, a 1-based counter and the original extension.
-			int num = imagePath[0].LastIndexOf(text);
-			string arg = imagePath[0].Substring(0, num);
-			Console.WriteLine("压缩路径：" + arg);
-			List<string> list = new List<string>();
-			int num2 = 1;
+			int lastSeparator = imagePath[0].LastIndexOf(pathSeparator);
+			string imageDir = imagePath[0].Substring(0, lastSeparator);
+			Console.WriteLine("压缩路径：" + imageDir);
+			List<string> savePaths = new List<string>();
+			int imageNumber = 1;
 			foreach (string item in imagePath)
 			{
 				Console.WriteLine(item);
 				// The paths are turned into unmanaged ANSI strings to call the pointer-based
 				// CompressImage.
-				IntPtr intPtr = Marshal.StringToHGlobalAnsi(item);
-				void* pointer = intPtr.ToPointer();
-				string text2 = Path.GetExtension(item.ToLower());
-				string str = DateTime.Now.ToString("yyyyMMddhhmmssffff") + num2;
-				string text3 = arg + text + str + text2;
-				IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text3);
-				sbyte* pointer2 = (sbyte*)intPtr2.ToPointer();
-				Console.WriteLine("压缩 savePath:" + text3);
-				list.Add(text3);
+				IntPtr srcAnsi = Marshal.StringToHGlobalAnsi(item);
+				void* pointer = srcAnsi.ToPointer();
+				string extension = Path.GetExtension(item.ToLower());
+				string stem = DateTime.Now.ToString("yyyyMMddhhmmssffff") + imageNumber;
+				string savePath = imageDir + pathSeparator + stem + extension;
+				IntPtr desAnsi = Marshal.StringToHGlobalAnsi(savePath);
+				sbyte* pointer2 = (sbyte*)desAnsi.ToPointer();
+				Console.WriteLine("压缩 savePath:" + savePath);
+				savePaths.Add(savePath);
 				CompressImage((sbyte*)pointer, pointer2, quality);
-				Marshal.FreeHGlobal(intPtr);
-				Marshal.FreeHGlobal(intPtr2);
-				num2++;
+				Marshal.FreeHGlobal(srcAnsi);
+				Marshal.FreeHGlobal(desAnsi);
+				imageNumber++;
 			}
-			return list;
+			return savePaths;
 		}
 		catch (Exception ex)
 		{
@@ -3245,18 +3245,18 @@ internal class Module1
 
 	internal static unsafe int CompressWord(sbyte* srcFile, sbyte* desFile, int quality)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		List<string> list = ExtractWordImages(text);
-		List<string> list2 = CompressImages(list, quality);
+		string desPath = new string(desFile);
+		List<string> imagePaths = ExtractWordImages(srcPath);
+		List<string> newImagePaths = CompressImages(imagePaths, quality);
 		try
 		{
-			FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+			FileStream fileStream = new FileStream(srcPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 			Aspose.Words.Document document = new Aspose.Words.Document(fileStream);
 			fileStream.Close();
 			document.Cleanup();
@@ -3265,10 +3265,10 @@ internal class Module1
 			ooxmlSaveOptions.SaveFormat = Aspose.Words.SaveFormat.Docx;
 			// Shapes are walked in the same order as in ExtractWordImages, so the nth image maps
 			// to the nth compressed file.
-			if (list != null && list.Count != 0)
+			if (imagePaths != null && imagePaths.Count != 0)
 			{
 				Aspose.Words.NodeCollection childNodes = document.GetChildNodes(Aspose.Words.NodeType.Shape, true);
-				int num = 0;
+				int imageIndex = 0;
 				IEnumerator<Aspose.Words.Node> enumerator = childNodes.GetEnumerator();
 				try
 				{
@@ -3277,9 +3277,9 @@ internal class Module1
 						Aspose.Words.Drawing.Shape shape = (Aspose.Words.Drawing.Shape)enumerator.Current;
 						if (shape.IsImage)
 						{
-							Console.WriteLine("index:" + num + "设置回的图片：" + list2[num]);
-							shape.ImageData.SetImage(list2[num]);
-							num++;
+							Console.WriteLine("index:" + imageIndex + "设置回的图片：" + newImagePaths[imageIndex]);
+							shape.ImageData.SetImage(newImagePaths[imageIndex]);
+							imageIndex++;
 						}
 					}
 				}
@@ -3287,11 +3287,11 @@ internal class Module1
 				{
 					enumerator?.Dispose();
 				}
-				document.Save(text2, ooxmlSaveOptions);
+				document.Save(desPath, ooxmlSaveOptions);
 			}
 			else
 			{
-				document.Save(text2, ooxmlSaveOptions);
+				document.Save(desPath, ooxmlSaveOptions);
 			}
 		}
 		catch (Exception ex)
@@ -3299,30 +3299,30 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		if (list == null || list.Count == 0)
+		if (imagePaths == null || imagePaths.Count == 0)
 		{
 			return 0;
 		}
-		string text3;
-		if (list[0].Contains("\\"))
+		string pathSeparator;
+		if (imagePaths[0].Contains("\\"))
 		{
-			text3 = "\\";
+			pathSeparator = "\\";
 		}
-		else if (list[0].Contains("/"))
+		else if (imagePaths[0].Contains("/"))
 		{
-			text3 = "/";
+			pathSeparator = "/";
 		}
 		else
 		{
 			Console.WriteLine("path is error");
 			return -1;
 		}
-		int num2 = list[0].LastIndexOf(text3);
-		string str = list[0].Substring(0, num2);
+		int lastSeparator = imagePaths[0].LastIndexOf(pathSeparator);
+		string imageDir = imagePaths[0].Substring(0, lastSeparator);
 		Console.WriteLine("delete word file begin");
 		// This removes the whole extraction folder, compressed copies included, after the document
 		// is saved.
-		DeleteDirectory(str);
+		DeleteDirectory(imageDir);
 		Console.WriteLine("delete word file end");
 		GC.Collect();
 		GC.WaitForPendingFinalizers();
@@ -3331,19 +3331,19 @@ internal class Module1
 
 	internal static unsafe int CompressPPT(sbyte* srcFile, sbyte* desFile, int quality)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		List<string> list = ExtractSlidesImages(text);
-		List<string> list2 = CompressImages(list, quality);
+		string desPath = new string(desFile);
+		List<string> imagePaths = ExtractSlidesImages(srcPath);
+		List<string> newImagePaths = CompressImages(imagePaths, quality);
 		try
 		{
-			Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(text);
-			if (list != null && list.Count != 0)
+			Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath);
+			if (imagePaths != null && imagePaths.Count != 0)
 			{
 				// Images are replaced by index, matching the order ExtractSlidesImages listed
 				// them.
@@ -3352,18 +3352,18 @@ internal class Module1
 				int num = count;
 				while (i < num)
 				{
-					FileStream fileStream = new FileStream(list2[i], FileMode.Open, FileAccess.Read);
+					FileStream fileStream = new FileStream(newImagePaths[i], FileMode.Open, FileAccess.Read);
 					System.Drawing.Image image = System.Drawing.Image.FromStream(fileStream);
 					presentation.Images[i].ReplaceImage(image);
 					fileStream.Close();
 					i++;
 				}
 				// The output is always written as PPTX, whatever the source format.
-				presentation.Save(text2, Aspose.Slides.Export.SaveFormat.Pptx);
+				presentation.Save(desPath, Aspose.Slides.Export.SaveFormat.Pptx);
 			}
 			else
 			{
-				presentation.Save(text2, Aspose.Slides.Export.SaveFormat.Pptx);
+				presentation.Save(desPath, Aspose.Slides.Export.SaveFormat.Pptx);
 			}
 		}
 		catch (Exception ex)
@@ -3371,55 +3371,55 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		if (list == null || list.Count == 0)
+		if (imagePaths == null || imagePaths.Count == 0)
 		{
 			return 0;
 		}
-		string text3;
-		if (list[0].Contains("\\"))
+		string pathSeparator;
+		if (imagePaths[0].Contains("\\"))
 		{
-			text3 = "\\";
+			pathSeparator = "\\";
 		}
-		else if (list[0].Contains("/"))
+		else if (imagePaths[0].Contains("/"))
 		{
-			text3 = "/";
+			pathSeparator = "/";
 		}
 		else
 		{
 			Console.WriteLine("path is error");
 			return -1;
 		}
-		int num2 = list[0].LastIndexOf(text3);
-		string dir = list[0].Substring(0, num2);
-		DeleteDirectory(dir);
+		int lastSeparator = imagePaths[0].LastIndexOf(pathSeparator);
+		string imageDir = imagePaths[0].Substring(0, lastSeparator);
+		DeleteDirectory(imageDir);
 		return 0;
 	}
 
 	internal static unsafe int CompressExcel(sbyte* srcFile, sbyte* desFile, int quality)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
-		List<string> list = ExtractExcelImages(text);
-		Console.WriteLine("imagePaths->Count:" + list?.Count);
-		List<string> list2 = CompressImages(list, quality);
-		if (list2 != null)
+		string desPath = new string(desFile);
+		List<string> imagePaths = ExtractExcelImages(srcPath);
+		Console.WriteLine("imagePaths->Count:" + imagePaths?.Count);
+		List<string> newImagePaths = CompressImages(imagePaths, quality);
+		if (newImagePaths != null)
 		{
-			Console.WriteLine("newImagePaths->Count:" + list2.Count);
+			Console.WriteLine("newImagePaths->Count:" + newImagePaths.Count);
 		}
 		try
 		{
-			Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(text);
-			if (list != null && list.Count != 0)
+			Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(srcPath);
+			if (imagePaths != null && imagePaths.Count != 0)
 			{
 				Aspose.Cells.WorksheetCollection worksheets = workbook.Worksheets;
 				int count = worksheets.Count;
 				Console.WriteLine("worksheets->Count:" + worksheets.Count);
-				int num = 0;
+				int imageIndex = 0;
 				int i = 0;
 				int num2 = count;
 				while (i < num2)
@@ -3428,11 +3428,11 @@ internal class Module1
 					int num4 = 0;
 					int count2 = worksheet.Pictures.Count;
 					Console.WriteLine("worksheet->Pictures->Count:" + count2);
-					int num5 = 0;
+					int pictureIndex = 0;
 					int num6 = count2;
 					while (true)
 					{
-						if (num5 >= num6)
+						if (pictureIndex >= num6)
 						{
 							break;
 						}
@@ -3441,11 +3441,11 @@ internal class Module1
 						{
 							break;
 						}
-						if (num5 != 0)
+						if (pictureIndex != 0)
 						{
-							num5--;
+							pictureIndex--;
 						}
-						Aspose.Cells.Drawing.Picture picture = worksheet.Pictures[num5];
+						Aspose.Cells.Drawing.Picture picture = worksheet.Pictures[pictureIndex];
 						Console.WriteLine("222");
 						int upperLeftRow = picture.UpperLeftRow;
 						int upperLeftColumn = picture.UpperLeftColumn;
@@ -3453,27 +3453,27 @@ internal class Module1
 						int lowerRightColumn = picture.LowerRightColumn;
 						// The replacement is added at the original upper-left cell. Its size comes
 						// from the new file, not from the old lower-right corner.
-						worksheet.Pictures.RemoveAt(num5);
+						worksheet.Pictures.RemoveAt(pictureIndex);
 						string text3 = " ";
 						Console.WriteLine("LeftRow, LeftColumn, RightRow, RightColumn" + upperLeftRow + text3 + upperLeftColumn + text3 + lowerRightRow + text3 + lowerRightColumn);
-						Console.WriteLine("newImagePaths[imageIndex]:" + num + " " + list2[num]);
-						worksheet.Pictures.Add(upperLeftRow, upperLeftColumn, list2[num]);
-						num++;
+						Console.WriteLine("newImagePaths[imageIndex]:" + imageIndex + " " + newImagePaths[imageIndex]);
+						worksheet.Pictures.Add(upperLeftRow, upperLeftColumn, newImagePaths[imageIndex]);
+						imageIndex++;
 						num4++;
 						if (num4 == worksheet.Pictures.Count)
 						{
 							break;
 						}
 						Console.WriteLine("worksheet->Pictures->Count:" + worksheet.Pictures.Count);
-						num5++;
+						pictureIndex++;
 					}
 					i++;
 				}
-				workbook.Save(text2);
+				workbook.Save(desPath);
 			}
 			else
 			{
-				workbook.Save(text2);
+				workbook.Save(desPath);
 			}
 		}
 		catch (Exception ex)
@@ -3481,28 +3481,28 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		if (list == null || list.Count == 0)
+		if (imagePaths == null || imagePaths.Count == 0)
 		{
 			return 0;
 		}
-		string text4;
-		if (list[0].Contains("\\"))
+		string pathSeparator;
+		if (imagePaths[0].Contains("\\"))
 		{
-			text4 = "\\";
+			pathSeparator = "\\";
 		}
-		else if (list[0].Contains("/"))
+		else if (imagePaths[0].Contains("/"))
 		{
-			text4 = "/";
+			pathSeparator = "/";
 		}
 		else
 		{
 			Console.WriteLine("path is error");
 			return -1;
 		}
-		int num7 = list[0].LastIndexOf(text4);
-		string str = list[0].Substring(0, num7);
+		int lastSeparator = imagePaths[0].LastIndexOf(pathSeparator);
+		string imageDir = imagePaths[0].Substring(0, lastSeparator);
 		Console.WriteLine("delete excel file begin");
-		DeleteDirectory(str);
+		DeleteDirectory(imageDir);
 		Console.WriteLine("delete excel file end");
 		return 0;
 	}
@@ -3511,18 +3511,18 @@ internal class Module1
 	{
 		// The data folder is resolved relative to the current directory's grandparent, going one
 		// more level up when that exists, with Data\ appended.
-		DirectoryInfo parent = Directory.GetParent(Directory.GetCurrentDirectory()).Parent;
+		DirectoryInfo grandparent = Directory.GetParent(Directory.GetCurrentDirectory()).Parent;
 		string path = null;
-		if (parent != null)
+		if (grandparent != null)
 		{
-			DirectoryInfo parent2 = parent.Parent;
-			if (parent2 != null)
+			DirectoryInfo greatGrandparent = grandparent.Parent;
+			if (greatGrandparent != null)
 			{
-				path = parent2.FullName;
+				path = greatGrandparent.FullName;
 			}
 			else
 			{
-				path = parent.FullName;
+				path = grandparent.FullName;
 			}
 		}
 		return Path.Combine(path, "Data\\");
@@ -3530,30 +3530,30 @@ internal class Module1
 
 	internal static unsafe int ConvertImage(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string text2 = new string(desFile);
+		string desPath = new string(desFile);
 		// The image is inserted into an empty Word document so that ImageData can save it in the
 		// format given by the extension of desFile.
 		Aspose.Words.DocumentBuilder documentBuilder = new Aspose.Words.DocumentBuilder(new Aspose.Words.Document());
-		documentBuilder.InsertImage(text).ImageData.Save(text2);
+		documentBuilder.InsertImage(srcPath).ImageData.Save(desPath);
 		return 0;
 	}
 
 	internal static unsafe int ConvertFile(sbyte* srcFile, sbyte* desFile)
 	{
-		string text = new string(srcFile);
-		if (!File.Exists(text))
+		string srcPath = new string(srcFile);
+		if (!File.Exists(srcPath))
 		{
 			Console.WriteLine("srcFile no exists");
 			return -1;
 		}
-		string outputFile = new string(desFile);
-		new Aspose.Words.Document(text).Save(outputFile, Aspose.Words.SaveFormat.Docx);
+		string desPath = new string(desFile);
+		new Aspose.Words.Document(srcPath).Save(desPath, Aspose.Words.SaveFormat.Docx);
 		return 0;
 	}
 
