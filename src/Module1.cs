@@ -115,7 +115,7 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		Console.WriteLine(100.ToString() + "% file converted");
+		Console.WriteLine("100% file converted");
 		return 0;
 	}
 
@@ -138,7 +138,7 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		Console.WriteLine(100.ToString() + "% file converted");
+		Console.WriteLine("100% file converted");
 		return 0;
 	}
 
@@ -185,7 +185,7 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		Console.WriteLine(100.ToString() + "% file converted");
+		Console.WriteLine("100% file converted");
 		return 0;
 	}
 
@@ -351,7 +351,7 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		Console.WriteLine(100.ToString() + "% file converted");
+		Console.WriteLine("100% file converted");
 		return 0;
 	}
 
@@ -384,7 +384,7 @@ internal class Module1
 			// Page numbers are 1-based. Zero was already replaced by the full page count above.
 			for (int i = 1; i <= limitPages; i++)
 			{
-				FileStream fileStream = new FileStream(dirPath + "\\image" + i + "_" + "out" + ".png", FileMode.Create);
+				FileStream fileStream = new FileStream(dirPath + "\\image" + i + "_out.png", FileMode.Create);
 				new Aspose.Pdf.Devices.PngDevice(new Aspose.Pdf.Devices.Resolution(100)).Process(document.Pages[i], fileStream);
 				fileStream.Close();
 			}
@@ -414,16 +414,14 @@ internal class Module1
 			double height = document.Pages[1].GetPageRect(false).Height;
 			FileStream fileStream = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
 			byte[] imageBytes = new byte[(int)fileStream.Length];
-			long length = fileStream.Length;
-			fileStream.Read(imageBytes, 0, int.Parse(length.ToString()));
+			fileStream.Read(imageBytes, 0, imageBytes.Length);
 			MemoryStream memoryStream = new MemoryStream(imageBytes);
 			Bitmap bitmap = new Bitmap(memoryStream);
 			Aspose.Pdf.Image image = new Aspose.Pdf.Image();
 			image.FixWidth = width;
 			// The image keeps its aspect ratio at full page width. For example, an 800x600 bitmap
 			// on a 595-wide page gets height 600*595/800 = 446.25.
-			double num = (double)bitmap.Height * width;
-			image.FixHeight = num / (double)bitmap.Width;
+			image.FixHeight = bitmap.Height * width / bitmap.Width;
 			// When the scaled height fits, the leftover height is split evenly into top and bottom
 			// margins. Otherwise the image is fitted to the page height and centred horizontally.
 			if (height >= image.FixHeight)
@@ -437,8 +435,7 @@ internal class Module1
 			{
 				// For example, a 600x1200 bitmap on a 595x842 page gets width 600*842/1200 = 421,
 				// with side margins of (595-421)/2 = 87 each.
-				double num2 = (double)bitmap.Width * height;
-				image.FixWidth = num2 / (double)bitmap.Height;
+				image.FixWidth = bitmap.Width * height / bitmap.Height;
 				image.FixHeight = height;
 				page.PageInfo.Margin.Bottom = 0.0;
 				page.PageInfo.Margin.Top = 0.0;
@@ -489,11 +486,11 @@ internal class Module1
 			}
 			for (int i = 1; i <= limitPages; i++)
 			{
-				FileStream fileStream = new FileStream(dirPath + "\\image" + i + "_" + "out" + ".jpg", FileMode.Create);
+				FileStream fileStream = new FileStream(dirPath + "\\image" + i + "_out.jpg", FileMode.Create);
 				new Aspose.Pdf.Devices.JpegDevice(new Aspose.Pdf.Devices.Resolution(100), 100).Process(document.Pages[i], fileStream);
 				fileStream.Close();
 				// Progress is printed after each page. For example, page 3 of 12 prints 25.
-				Console.WriteLine((int)((double)i / (double)limitPages * 100.0) + "% file converted");
+				Console.WriteLine((int)((double)i / limitPages * 100.0) + "% file converted");
 			}
 		}
 		catch (Exception ex)
@@ -938,20 +935,18 @@ internal class Module1
 		try
 		{
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
-			int num = 1;
 			int pageCount = document.Pages.Count;
-			for (int i = num; i <= pageCount; i++)
+			for (int i = 1; i <= pageCount; i++)
 			{
-				int num2 = 1;
 				int imageCount = document.Pages[i].Resources.Images.Count;
-				for (int j = num2; j <= imageCount; j++)
+				for (int j = 1; j <= imageCount; j++)
 				{
 					Aspose.Pdf.XImage xImage = document.Pages[i].Resources.Images[j];
-					FileStream fileStream = new FileStream(dirPath + "\\" + i + "-" + j + "_" + "output.jpg", FileMode.Create);
+					FileStream fileStream = new FileStream(dirPath + "\\" + i + "-" + j + "_output.jpg", FileMode.Create);
 					xImage.Save(fileStream, ImageFormat.Jpeg);
 					fileStream.Close();
 				}
-				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
+				Console.WriteLine((int)((double)i / document.Pages.Count * 100.0) + "% file converted");
 			}
 		}
 		catch (Exception ex)
@@ -978,7 +973,7 @@ internal class Module1
 			while (i <= document.Pages.Count)
 			{
 				document.Pages[i].Resources.Images.Delete();
-				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file deleted");
+				Console.WriteLine((int)((double)i / document.Pages.Count * 100.0) + "% file deleted");
 				i++;
 			}
 			document.Save(desPath);
@@ -1026,20 +1021,19 @@ internal class Module1
 				double angle = Math.Abs(rotation);
 				// Text width is estimated as one font size per character, so 8 characters at 24 pt
 				// gives 192.
-				double watermarkWidth = (double)watermarkText.Length * fontSize;
+				double watermarkWidth = watermarkText.Length * fontSize;
 				Console.WriteLine("watermarkWidth:" + watermarkWidth);
 				double radians = angle * (Math.PI / 180.0);
 				double verticalExtent = Math.Abs(Math.Sin(radians) * watermarkWidth);
 				double horizontalExtent = Math.Abs(Math.Cos(radians) * watermarkWidth);
 				Console.WriteLine("top left:" + verticalExtent + " " + horizontalExtent);
-				int topMargin = 0;
 				// The top offset depends on the angle. 0 or 180 uses 50 points, 90 or 270 uses the
 				// full text length, and any other angle uses the vertical extent
 				// sin(angle)*length. For example, 10 characters at size 20 and 30 degrees gives
 				// length 200 and top 100.
-				topMargin = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)verticalExtent) : ((int)watermarkWidth)) : 50);
+				int topMargin = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)verticalExtent) : ((int)watermarkWidth)) : 50);
 				Console.WriteLine("topmargin:" + topMargin);
-				int leftMargin = 0;
+				int leftMargin;
 				// The left offset is 50 for angles from 0 to 90 and from 270 to 360. It is the
 				// full length at 180, and the horizontal extent cos(angle)*length at other angles.
 				if ((rotation >= 0.0 && rotation <= 90.0) || (rotation >= 270.0 && rotation < 360.0))
@@ -1069,11 +1063,11 @@ internal class Module1
 				case 1:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height - 50.0);
+						point = new Aspose.Pdf.Point(leftMargin, height - 50.0);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height - 50.0);
+						point = new Aspose.Pdf.Point(leftMargin, height - 50.0);
 					}
 					else if (rotation == 0.0)
 					{
@@ -1084,7 +1078,7 @@ internal class Module1
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(leftMargin, height - topMargin);
 					}
 					// At 0 degrees, alignment and margins place the artifact, so no Position is
 					// set.
@@ -1104,15 +1098,15 @@ internal class Module1
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5, height - topMargin);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, height - topMargin);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5, height - topMargin);
 					}
 					else if (rotation == 270.0)
 					{
@@ -1120,15 +1114,15 @@ internal class Module1
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin - 50.0, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + leftMargin - 50.0, height - topMargin);
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, height - (double)topMargin - 50.0);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + leftMargin, height - topMargin - 50.0);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + leftMargin, height - topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
@@ -1143,15 +1137,15 @@ internal class Module1
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width - 50.0, height - topMargin);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(width - horizontalExtent, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, height - topMargin);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width - 50.0, height - topMargin);
 					}
 					else if (rotation == 270.0)
 					{
@@ -1159,7 +1153,7 @@ internal class Module1
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - watermarkWidth - 50.0 + (double)leftMargin, height - (double)topMargin);
+						point = new Aspose.Pdf.Point(width - watermarkWidth - 50.0 + leftMargin, height - topMargin);
 					}
 					else
 					{
@@ -1176,27 +1170,27 @@ internal class Module1
 				case 4:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 + 50.0);
+						point = new Aspose.Pdf.Point(leftMargin, height * 0.5 + 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - 50.0);
+						point = new Aspose.Pdf.Point(leftMargin, height * 0.5 - 50.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - topMargin / 2);
+						point = new Aspose.Pdf.Point(leftMargin, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - topMargin / 2);
+						point = new Aspose.Pdf.Point(leftMargin, height * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, topMargin / 2 + height * 0.5);
+						point = new Aspose.Pdf.Point(leftMargin, topMargin / 2 + height * 0.5);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, height * 0.5 - (double)topMargin);
+						point = new Aspose.Pdf.Point(leftMargin, height * 0.5 - topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
@@ -1227,11 +1221,11 @@ internal class Module1
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, height * 0.5 - (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + leftMargin, height * 0.5 - topMargin);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin - 50.0, height * 0.5 - (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + leftMargin - 50.0, height * 0.5 - topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
@@ -1280,27 +1274,27 @@ internal class Module1
 					{
 						if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 						{
-							point = new Aspose.Pdf.Point((double)leftMargin, (double)(topMargin + 50));
+							point = new Aspose.Pdf.Point(leftMargin, topMargin + 50);
 						}
 						else
 						{
-							point = new Aspose.Pdf.Point((double)leftMargin, 50.0);
+							point = new Aspose.Pdf.Point(leftMargin, 50.0);
 						}
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, (double)topMargin);
+						point = new Aspose.Pdf.Point(leftMargin, topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 8:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 - horizontalExtent * 0.5, topMargin);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5 - 50.0, (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5 + horizontalExtent * 0.5 - 50.0, topMargin);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
@@ -1316,26 +1310,26 @@ internal class Module1
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5, (double)topMargin);
+						point = new Aspose.Pdf.Point(width * 0.5, topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 + watermarkWidth * 0.5 - 25.0, (double)(topMargin + 50));
+						point = new Aspose.Pdf.Point(width * 0.5 + watermarkWidth * 0.5 - 25.0, topMargin + 50);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + (double)leftMargin, (double)(topMargin - 50));
+						point = new Aspose.Pdf.Point(width * 0.5 - watermarkWidth * 0.5 + leftMargin, topMargin - 50);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 9:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(width - horizontalExtent, (double)topMargin);
+						point = new Aspose.Pdf.Point(width - horizontalExtent, topMargin);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, (double)topMargin);
+						point = new Aspose.Pdf.Point(width - 50.0, topMargin);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
@@ -1351,11 +1345,11 @@ internal class Module1
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, (double)topMargin);
+						point = new Aspose.Pdf.Point(width - 50.0, topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(width - 50.0, (double)topMargin);
+						point = new Aspose.Pdf.Point(width - 50.0, topMargin);
 					}
 					else
 					{
@@ -1371,7 +1365,7 @@ internal class Module1
 					break;
 				}
 				document.Pages[i].Artifacts.Add(watermarkArtifact);
-				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
+				Console.WriteLine((int)((double)i / document.Pages.Count * 100.0) + "% file converted");
 				i++;
 			}
 			document.Save(desPath);
@@ -1431,7 +1425,7 @@ internal class Module1
 				}
 				backgroundArtifact.IsBackground = false;
 				document.Pages[i].Artifacts.Add(backgroundArtifact);
-				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
+				Console.WriteLine((int)((double)i / document.Pages.Count * 100.0) + "% file converted");
 				i++;
 			}
 			document.Save(desPath);
@@ -1458,9 +1452,8 @@ internal class Module1
 			}
 			double angle = Math.Abs(rotation);
 			Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(imgPath);
-			int width = image.Width;
-			double zoomedHeight = (double)image.Height * imageZoom;
-			double zoomedWidth = (double)width * imageZoom;
+			double zoomedHeight = image.Height * imageZoom;
+			double zoomedWidth = image.Width * imageZoom;
 			// The image is resized by the zoom factor, so 400x200 at 0.5 becomes 200x100.
 			image.Resize((int)zoomedWidth, (int)zoomedHeight, Aspose.Imaging.ResizeType.HighQualityResample);
 			string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
@@ -1484,12 +1477,11 @@ internal class Module1
 			Console.WriteLine("top:" + verticalExtent);
 			double horizontalExtent = Math.Abs(Math.Cos(radians) * zoomedWidth);
 			Console.WriteLine("left:" + horizontalExtent);
-			int topMargin = 0;
 			// These are the same angle rules as the text watermark, using the scaled image width
 			// in place of the text length.
-			topMargin = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)verticalExtent) : ((int)zoomedWidth)) : 50);
+			int topMargin = ((!(rotation == 0.0) && !(rotation == 180.0) && !(rotation == 360.0)) ? ((!(rotation == 90.0) && !(rotation == 270.0)) ? ((int)verticalExtent) : ((int)zoomedWidth)) : 50);
 			Console.WriteLine("topmargin:" + topMargin);
-			int leftMargin = 0;
+			int leftMargin;
 			if ((rotation >= 0.0 && rotation <= 90.0) || (rotation >= 270.0 && rotation < 360.0))
 			{
 				leftMargin = 50;
@@ -1520,11 +1512,11 @@ internal class Module1
 				case 1:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight - 50.0);
+						point = new Aspose.Pdf.Point(leftMargin, pageHeight - 50.0);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight - 50.0);
+						point = new Aspose.Pdf.Point(leftMargin, pageHeight - 50.0);
 					}
 					else if (rotation == 0.0)
 					{
@@ -1549,7 +1541,7 @@ internal class Module1
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight - (double)topMargin);
+						point = new Aspose.Pdf.Point(leftMargin, pageHeight - topMargin);
 					}
 					if (rotation != 0.0)
 					{
@@ -1567,15 +1559,15 @@ internal class Module1
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5, pageHeight - (double)topMargin - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5, pageHeight - topMargin - 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 + 50.0, pageHeight - (double)topMargin - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 + 50.0, pageHeight - topMargin - 50.0);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5, pageHeight - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, pageHeight - topMargin);
 					}
 					else if (rotation == 270.0)
 					{
@@ -1583,15 +1575,15 @@ internal class Module1
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin - 50.0, pageHeight - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + leftMargin - 50.0, pageHeight - topMargin);
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, pageHeight - (double)topMargin - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + leftMargin, pageHeight - topMargin - 50.0);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, pageHeight - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + leftMargin, pageHeight - topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
@@ -1606,15 +1598,15 @@ internal class Module1
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, pageHeight - (double)topMargin - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, pageHeight - topMargin - 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - topMargin);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, pageHeight - topMargin);
 					}
 					else if (rotation == 270.0)
 					{
@@ -1622,7 +1614,7 @@ internal class Module1
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - zoomedWidth - 50.0 + (double)leftMargin, pageHeight - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth - zoomedWidth - 50.0 + leftMargin, pageHeight - topMargin);
 					}
 					else
 					{
@@ -1639,27 +1631,27 @@ internal class Module1
 				case 4:
 					if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 + 50.0);
+						point = new Aspose.Pdf.Point(leftMargin, pageHeight * 0.5 + 50.0);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 - topMargin / 2);
+						point = new Aspose.Pdf.Point(leftMargin, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
-						point = new Aspose.Pdf.Point((double)(leftMargin + 50), pageHeight * 0.5 - 50.0);
+						point = new Aspose.Pdf.Point(leftMargin + 50, pageHeight * 0.5 - 50.0);
 					}
 					else if (rotation == 90.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 - topMargin / 2);
+						point = new Aspose.Pdf.Point(leftMargin, pageHeight * 0.5 - topMargin / 2);
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, topMargin / 2 + pageHeight * 0.5);
+						point = new Aspose.Pdf.Point(leftMargin, topMargin / 2 + pageHeight * 0.5);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, pageHeight * 0.5 - (double)topMargin);
+						point = new Aspose.Pdf.Point(leftMargin, pageHeight * 0.5 - topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
@@ -1674,7 +1666,7 @@ internal class Module1
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 + (double)leftMargin, pageHeight * 0.5 - topMargin / 2 - 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 + leftMargin, pageHeight * 0.5 - topMargin / 2 - 50.0);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
@@ -1690,11 +1682,11 @@ internal class Module1
 					}
 					else if (rotation == 0.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, pageHeight * 0.5 - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + leftMargin, pageHeight * 0.5 - topMargin);
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin - 50.0, pageHeight * 0.5 - (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + leftMargin - 50.0, pageHeight * 0.5 - topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
@@ -1743,35 +1735,35 @@ internal class Module1
 					{
 						if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 						{
-							point = new Aspose.Pdf.Point((double)leftMargin, (double)(topMargin + 50));
+							point = new Aspose.Pdf.Point(leftMargin, topMargin + 50);
 						}
 						else if (rotation > 90.0 && rotation < 180.0)
 						{
-							point = new Aspose.Pdf.Point((double)(leftMargin + 50), 50.0);
+							point = new Aspose.Pdf.Point(leftMargin + 50, 50.0);
 						}
 						else
 						{
-							point = new Aspose.Pdf.Point((double)leftMargin, 50.0);
+							point = new Aspose.Pdf.Point(leftMargin, 50.0);
 						}
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point((double)leftMargin, (double)topMargin);
+						point = new Aspose.Pdf.Point(leftMargin, topMargin);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 8:
 					if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 - 25.0, (double)(topMargin + 50));
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + horizontalExtent * 0.5 - 25.0, topMargin + 50);
 					}
 					else if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 - 25.0, (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 - 25.0, topMargin);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 + (double)leftMargin, 50.0);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - horizontalExtent * 0.5 + leftMargin, 50.0);
 					}
 					else if (rotation == 90.0)
 					{
@@ -1779,11 +1771,11 @@ internal class Module1
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5, (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth * 0.5, topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 + zoomedWidth * 0.5 - 25.0, (double)(topMargin + 50));
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 + zoomedWidth * 0.5 - 25.0, topMargin + 50);
 					}
 					else if (rotation > 90.0 && rotation < 180.0)
 					{
@@ -1791,18 +1783,18 @@ internal class Module1
 					}
 					else
 					{
-						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + (double)leftMargin, (double)(topMargin - 50));
+						point = new Aspose.Pdf.Point(pageWidth * 0.5 - zoomedWidth * 0.5 + leftMargin, topMargin - 50);
 					}
 					watermarkArtifact.Position = point;
 					break;
 				case 9:
 					if (rotation > 270.0 && rotation < 360.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, (double)(topMargin + 50));
+						point = new Aspose.Pdf.Point(pageWidth - horizontalExtent - 50.0, topMargin + 50);
 					}
 					else if (rotation > 180.0 && rotation < 270.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - 50.0, (double)(topMargin + 50));
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, topMargin + 50);
 					}
 					else if (rotation > 0.0 && rotation < 90.0)
 					{
@@ -1818,11 +1810,11 @@ internal class Module1
 					}
 					else if (rotation == 270.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - 50.0, (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, topMargin);
 					}
 					else if (rotation == 180.0)
 					{
-						point = new Aspose.Pdf.Point(pageWidth - 50.0, (double)topMargin);
+						point = new Aspose.Pdf.Point(pageWidth - 50.0, topMargin);
 					}
 					else
 					{
@@ -1897,10 +1889,8 @@ internal class Module1
 				imageStamp.HorizontalAlignment = Aspose.Pdf.HorizontalAlignment.Center;
 				imageStamp.VerticalAlignment = Aspose.Pdf.VerticalAlignment.Center;
 				imageStamp.Zoom = imageZoom;
-				int num = (int)imageStamp.Width;
-				double height;
 				double width = document.Pages[i].GetPageRect(false).Width;
-				height = document.Pages[i].GetPageRect(false).Height;
+				double height = document.Pages[i].GetPageRect(false).Height;
 				// Each case sets one grid cell with a 50-point margin from the nearest edges.
 				// Unknown values centre the stamp.
 				switch (imagePosition)
@@ -1976,7 +1966,7 @@ internal class Module1
 				imageStamp.Opacity = opacity;
 				imageStamp.Background = false;
 				document.Pages[i].AddStamp(imageStamp);
-				Console.WriteLine((int)((double)i / (double)document.Pages.Count * 100.0) + "% file converted");
+				Console.WriteLine((int)((double)i / document.Pages.Count * 100.0) + "% file converted");
 				i++;
 			}
 			document.Save(desPath);
@@ -1999,10 +1989,10 @@ internal class Module1
 		{
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(pdfStream);
 			double angle = Math.Abs(rotation);
-			float textLength = (float)((double)watermarkText.Length * (double)fontSize);
+			float textLength = (float)((double)watermarkText.Length * fontSize);
 			double radians = angle * (Math.PI / 180.0);
-			double verticalExtent = Math.Sin(radians) * (double)textLength;
-			double horizontalExtent = Math.Cos(radians) * (double)textLength;
+			double verticalExtent = Math.Sin(radians) * textLength;
+			double horizontalExtent = Math.Cos(radians) * textLength;
 			double width = document.Pages[1].GetPageRect(false).Width;
 			double height = document.Pages[1].GetPageRect(false).Height;
 			// The tile counts come from the page height divided by the rotated text extent, times
@@ -2014,8 +2004,8 @@ internal class Module1
 			// are recomputed from the font size and text length.
 			if (rotation == 0.0)
 			{
-				rowCount = (int)(height / (double)fontSize * density);
-				columnCount = (int)(height / (double)textLength * density);
+				rowCount = (int)(height / fontSize * density);
+				columnCount = (int)(height / textLength * density);
 			}
 			int i = 1;
 			while (i <= document.Pages.Count)
@@ -2035,11 +2025,11 @@ internal class Module1
 				while (j <= columnCount)
 				{
 					// The same artifact object is re-added with new margins for every cell.
-					watermarkArtifact.LeftMargin = width / (double)columnCount * (double)(j - 1) + (double)fontSize;
+					watermarkArtifact.LeftMargin = width / columnCount * (j - 1) + fontSize;
 					int k = 1;
 					while (k <= rowCount)
 					{
-						watermarkArtifact.TopMargin = height / (double)rowCount * (double)(k - 1);
+						watermarkArtifact.TopMargin = height / rowCount * (k - 1);
 						document.Pages[i].Artifacts.Add(watermarkArtifact);
 						k++;
 					}
@@ -2064,12 +2054,11 @@ internal class Module1
 		try
 		{
 			double angle = Math.Abs(rotation);
-			float textLength = (float)((double)watermarkText.Length * (double)fontSize);
+			float textLength = (float)((double)watermarkText.Length * fontSize);
 			double radians = angle * (Math.PI / 180.0);
-			double verticalExtent = Math.Abs(Math.Sin(radians) * (double)textLength);
+			double verticalExtent = Math.Abs(Math.Sin(radians) * textLength);
 			Console.WriteLine(verticalExtent);
-			float num4 = (float)((double)watermarkText.Length * (double)fontSize);
-			Console.WriteLine(num4);
+			Console.WriteLine(textLength);
 			Aspose.Pdf.Document document = new Aspose.Pdf.Document(pdfStream);
 			int i = 1;
 			while (i <= document.Pages.Count)
@@ -2088,10 +2077,10 @@ internal class Module1
 				// The column step is the page width divided by the column count, but never
 				// narrower than the text. For example, width 595 with 4 columns gives 148, and
 				// text 200 long widens the step to 200.
-				int columnStep = (int)(width / (double)watermarkColumnNum);
-				if ((double)num4 >= (double)(float)columnStep)
+				int columnStep = (int)(width / watermarkColumnNum);
+				if (textLength >= columnStep)
 				{
-					columnStep = (int)(double)num4;
+					columnStep = (int)textLength;
 				}
 				// A 1x1 grid places a single centred copy.
 				if (watermarkRowNum == 1 && watermarkColumnNum == 1)
@@ -2124,11 +2113,11 @@ internal class Module1
 							{
 								if (j == 1)
 								{
-									watermarkArtifact.LeftMargin = width / (double)watermarkColumnNum * 0.0 + (double)fontSize;
+									watermarkArtifact.LeftMargin = width / watermarkColumnNum * 0.0 + fontSize;
 								}
 								else
 								{
-									watermarkArtifact.LeftMargin = width / (double)watermarkColumnNum * (double)(j - 1) + 20.0;
+									watermarkArtifact.LeftMargin = width / watermarkColumnNum * (j - 1) + 20.0;
 								}
 							}
 							else
@@ -2153,17 +2142,17 @@ internal class Module1
 									}
 									else
 									{
-										watermarkArtifact.TopMargin = height / (double)watermarkRowNum * (double)(k - 1) + verticalExtent;
+										watermarkArtifact.TopMargin = height / watermarkRowNum * (k - 1) + verticalExtent;
 									}
 								}
 								else
 								{
-									watermarkArtifact.TopMargin = (double)(float)(k - 1) * (double)num4 + 30.0;
+									watermarkArtifact.TopMargin = (double)(float)(k - 1) * textLength + 30.0;
 								}
 							}
 							else
 							{
-								watermarkArtifact.TopMargin = height / (double)watermarkRowNum * (double)(k - 1) + 50.0;
+								watermarkArtifact.TopMargin = height / watermarkRowNum * (k - 1) + 50.0;
 							}
 							document.Pages[i].Artifacts.Add(watermarkArtifact);
 							k++;
@@ -2214,9 +2203,8 @@ internal class Module1
 		{
 			double angle = Math.Abs(rotation);
 			Aspose.Imaging.Image image = Aspose.Imaging.Image.Load(imgPath);
-			int width = image.Width;
-			double zoomedHeight = (double)image.Height * imageZoom;
-			double zoomedWidth = (double)width * imageZoom;
+			double zoomedHeight = image.Height * imageZoom;
+			double zoomedWidth = image.Width * imageZoom;
 			image.Resize((int)zoomedWidth, (int)zoomedHeight, Aspose.Imaging.ResizeType.HighQualityResample);
 			string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
 			string tempDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\roaming\\EvnoniaPDF";
@@ -2247,13 +2235,13 @@ internal class Module1
 				watermarkArtifact.IsBackground = false;
 				// Cell sizes come from the page split into columns and rows, widened to the scaled
 				// image size when that is larger.
-				int columnMargin = (int)(pageWidth / (double)watermarkColumnNum);
-				int rowMargin = (int)(pageHeight / (double)watermarkRowNum);
-				if (zoomedWidth >= (double)columnMargin)
+				int columnMargin = (int)(pageWidth / watermarkColumnNum);
+				int rowMargin = (int)(pageHeight / watermarkRowNum);
+				if (zoomedWidth >= columnMargin)
 				{
 					columnMargin = (int)zoomedWidth;
 				}
-				if (zoomedHeight >= (double)rowMargin)
+				if (zoomedHeight >= rowMargin)
 				{
 					rowMargin = (int)zoomedHeight;
 				}
@@ -2286,23 +2274,23 @@ internal class Module1
 								}
 								else
 								{
-									watermarkArtifact.LeftMargin = (double)((j - 1) * columnMargin + 100);
+									watermarkArtifact.LeftMargin = (j - 1) * columnMargin + 100;
 								}
 							}
 							else if ((rotation > 90.0 && rotation < 180.0) || (rotation > 180.0 && rotation < 270.0))
 							{
-								if (zoomedWidth >= pageWidth / (double)watermarkColumnNum)
+								if (zoomedWidth >= pageWidth / watermarkColumnNum)
 								{
-									watermarkArtifact.LeftMargin = (double)((j - 1) * columnMargin + 300);
+									watermarkArtifact.LeftMargin = (j - 1) * columnMargin + 300;
 								}
 								else
 								{
 									watermarkArtifact.LeftMargin = (j - 1) * columnMargin + zoomedWidth;
 								}
 							}
-							else if (zoomedHeight >= pageHeight / (double)watermarkRowNum)
+							else if (zoomedHeight >= pageHeight / watermarkRowNum)
 							{
-								watermarkArtifact.LeftMargin = (double)((j - 1) * columnMargin + 150);
+								watermarkArtifact.LeftMargin = (j - 1) * columnMargin + 150;
 							}
 							else
 							{
@@ -2320,7 +2308,7 @@ internal class Module1
 							{
 								if (rotation == 180.0)
 								{
-									watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin);
+									watermarkArtifact.TopMargin = (k - 1) * rowMargin;
 								}
 								else if (rotation == 90.0 || rotation == 270.0)
 								{
@@ -2328,11 +2316,11 @@ internal class Module1
 								}
 								else if ((rotation > 180.0 && rotation < 270.0) || (rotation > 270.0 && rotation < 360.0))
 								{
-									watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin);
+									watermarkArtifact.TopMargin = (k - 1) * rowMargin;
 								}
-								else if (zoomedHeight >= pageHeight / (double)watermarkRowNum)
+								else if (zoomedHeight >= pageHeight / watermarkRowNum)
 								{
-									watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin);
+									watermarkArtifact.TopMargin = (k - 1) * rowMargin;
 								}
 								else
 								{
@@ -2341,7 +2329,7 @@ internal class Module1
 							}
 							else
 							{
-								watermarkArtifact.TopMargin = (double)((k - 1) * rowMargin + 20);
+								watermarkArtifact.TopMargin = (k - 1) * rowMargin + 20;
 							}
 							document.Pages[i].Artifacts.Add(watermarkArtifact);
 							k++;
@@ -2380,9 +2368,8 @@ internal class Module1
 			int imageHeight = bitmap.Height;
 			bitmap.Dispose();
 			double radians = angle * (Math.PI / 180.0);
-			double num2 = imageWidth;
-			double verticalExtent = Math.Sin(radians) * num2;
-			double horizontalExtent = Math.Cos(radians) * num2;
+			double verticalExtent = Math.Sin(radians) * imageWidth;
+			double horizontalExtent = Math.Cos(radians) * imageWidth;
 			double pageWidth = document.Pages[1].GetPageRect(false).Width;
 			double pageHeight = document.Pages[1].GetPageRect(false).Height;
 			int rowCount = (int)(pageHeight / verticalExtent * density);
@@ -2391,8 +2378,8 @@ internal class Module1
 			{
 				// At 0 degrees the sine is zero, so the row and column counts use the bitmap
 				// height and width instead.
-				rowCount = (int)(pageHeight / (double)imageHeight * density);
-				columnCount = (int)(pageHeight / num2 * density);
+				rowCount = (int)(pageHeight / imageHeight * density);
+				columnCount = (int)(pageHeight / imageWidth * density);
 			}
 			int i = 1;
 			while (i <= document.Pages.Count)
@@ -2408,11 +2395,11 @@ internal class Module1
 				int j = 1;
 				while (j <= columnCount)
 				{
-					watermarkArtifact.LeftMargin = pageWidth / (double)columnCount * (double)(j - 1) + (double)imageHeight;
+					watermarkArtifact.LeftMargin = pageWidth / columnCount * (j - 1) + imageHeight;
 					int k = 1;
 					while (k <= rowCount)
 					{
-						watermarkArtifact.TopMargin = pageHeight / (double)rowCount * (double)(k - 1) + verticalExtent;
+						watermarkArtifact.TopMargin = pageHeight / rowCount * (k - 1) + verticalExtent;
 						document.Pages[i].Artifacts.Add(watermarkArtifact);
 						k++;
 					}
@@ -2478,7 +2465,7 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		Console.WriteLine(100.ToString() + "% file inserted");
+		Console.WriteLine("100% file inserted");
 		return 0;
 	}
 
@@ -2556,7 +2543,7 @@ internal class Module1
 			Console.WriteLine(ex.Message);
 			return -1;
 		}
-		Console.WriteLine(100.ToString() + "% file converted");
+		Console.WriteLine("100% file converted");
 		return 0;
 	}
 
@@ -2582,7 +2569,6 @@ internal class Module1
 	internal static unsafe int FileIsEncrypted(sbyte* srcFile)
 	{
 		int result = 0;
-		bool flag = true;
 		string srcPath = new string(srcFile);
 		if (!File.Exists(srcPath))
 		{
@@ -2616,7 +2602,7 @@ internal class Module1
 						loadOptions.OnlyLoadDocumentProperties = true;
 						Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath, loadOptions);
 						// Write protection also counts as encrypted for presentations.
-						result = (((presentation.ProtectionManager.IsEncrypted == flag) || (presentation.ProtectionManager.IsWriteProtected == flag)) ? 1 : 0);
+						result = ((presentation.ProtectionManager.IsEncrypted || presentation.ProtectionManager.IsWriteProtected) ? 1 : 0);
 					}
 				}
 				else
@@ -2654,8 +2640,7 @@ internal class Module1
 		}
 		// Encrypted files are reported as not bad, since they cannot be opened here without a
 		// password.
-		int num = FileIsEncrypted(srcFile);
-		if (num == 1)
+		if (FileIsEncrypted(srcFile) == 1)
 		{
 			return 0;
 		}
@@ -2672,22 +2657,22 @@ internal class Module1
 						// any exception returns 1.
 						if (extension == ".pdf")
 						{
-							Aspose.Pdf.Document document = new Aspose.Pdf.Document(srcPath);
+							new Aspose.Pdf.Document(srcPath);
 							return 0;
 						}
 						Console.WriteLine("srcFile format not supported");
 						return -1;
 					}
-					Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath);
+					new Aspose.Slides.Presentation(srcPath);
 				}
 				else
 				{
-					Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(srcPath);
+					new Aspose.Cells.Workbook(srcPath);
 				}
 			}
 			else
 			{
-				Aspose.Words.Document document2 = new Aspose.Words.Document(srcPath);
+				new Aspose.Words.Document(srcPath);
 			}
 		}
 		catch (Exception ex)
@@ -2954,12 +2939,10 @@ internal class Module1
 		try
 		{
 			Aspose.Slides.Presentation presentation = new Aspose.Slides.Presentation(srcPath);
-			int count = presentation.Images.Count;
 			Aspose.Slides.IPPImage image = null;
 			ImageFormat imageFormat = ImageFormat.Jpeg;
 			int imageNumber = 1;
 			string extension = "";
-			string text4 = "Image_";
 			IEnumerator<Aspose.Slides.IPPImage> enumerator = presentation.Images.GetEnumerator();
 			try
 			{
@@ -2970,7 +2953,7 @@ internal class Module1
 					extension = extension.Remove(0, extension.IndexOf("/") + 1);
 					imageFormat = GetImageFormat(extension);
 					string timestamp = DateTime.Now.ToString("yyyyMMddhhmmssffff");
-					string fileName = text4 + timestamp + imageNumber + "." + extension;
+					string fileName = "Image_" + timestamp + imageNumber + "." + extension;
 					string imagePath = imageDir + pathSeparator + fileName;
 					image.SystemImage.Save(imagePath, imageFormat);
 					imagePaths.Add(imagePath);
@@ -2981,8 +2964,8 @@ internal class Module1
 			{
 				enumerator?.Dispose();
 			}
-			// num2 starts at 1, so a value of 1 or less means no image was saved and the empty
-			// folder is removed.
+			// imageNumber starts at 1, so a value of 1 or less means no image was saved and the
+			// empty folder is removed.
 			if (imageNumber <= 1)
 			{
 				DeleteDirectory(imageDir);
@@ -3139,15 +3122,13 @@ internal class Module1
 			int sheetCount = workbook.Worksheets.Count;
 			int imageNumber = 1;
 			int i = 0;
-			int num3 = sheetCount;
-			while (i < num3)
+			while (i < sheetCount)
 			{
 				Aspose.Cells.Worksheet worksheet = workbook.Worksheets[i];
 				int pictureCount = worksheet.Pictures.Count;
 				Console.WriteLine("此表图片数量：" + pictureCount);
 				int j = 0;
-				int num4 = pictureCount;
-				while (j < num4)
+				while (j < pictureCount)
 				{
 					Aspose.Cells.Drawing.Picture picture = worksheet.Pictures[j];
 					string imageType = picture.ImageType.ToString();
@@ -3215,21 +3196,21 @@ internal class Module1
 			Console.WriteLine("压缩路径：" + imageDir);
 			List<string> savePaths = new List<string>();
 			int imageNumber = 1;
-			foreach (string item in imagePath)
+			foreach (string sourcePath in imagePath)
 			{
-				Console.WriteLine(item);
+				Console.WriteLine(sourcePath);
 				// The paths are turned into unmanaged ANSI strings to call the pointer-based
 				// CompressImage.
-				IntPtr srcAnsi = Marshal.StringToHGlobalAnsi(item);
-				void* pointer = srcAnsi.ToPointer();
-				string extension = Path.GetExtension(item.ToLower());
+				IntPtr srcAnsi = Marshal.StringToHGlobalAnsi(sourcePath);
+				sbyte* srcFile = (sbyte*)srcAnsi.ToPointer();
+				string extension = Path.GetExtension(sourcePath.ToLower());
 				string stem = DateTime.Now.ToString("yyyyMMddhhmmssffff") + imageNumber;
 				string savePath = imageDir + pathSeparator + stem + extension;
 				IntPtr desAnsi = Marshal.StringToHGlobalAnsi(savePath);
-				sbyte* pointer2 = (sbyte*)desAnsi.ToPointer();
+				sbyte* desFile = (sbyte*)desAnsi.ToPointer();
 				Console.WriteLine("压缩 savePath:" + savePath);
 				savePaths.Add(savePath);
-				CompressImage((sbyte*)pointer, pointer2, quality);
+				CompressImage(srcFile, desFile, quality);
 				Marshal.FreeHGlobal(srcAnsi);
 				Marshal.FreeHGlobal(desAnsi);
 				imageNumber++;
@@ -3349,8 +3330,7 @@ internal class Module1
 				// them.
 				int count = presentation.Images.Count;
 				int i = 0;
-				int num = count;
-				while (i < num)
+				while (i < count)
 				{
 					FileStream fileStream = new FileStream(newImagePaths[i], FileMode.Open, FileAccess.Read);
 					System.Drawing.Image image = System.Drawing.Image.FromStream(fileStream);
@@ -3421,18 +3401,16 @@ internal class Module1
 				Console.WriteLine("worksheets->Count:" + worksheets.Count);
 				int imageIndex = 0;
 				int i = 0;
-				int num2 = count;
-				while (i < num2)
+				while (i < count)
 				{
 					Aspose.Cells.Worksheet worksheet = workbook.Worksheets[i];
-					int num4 = 0;
-					int count2 = worksheet.Pictures.Count;
-					Console.WriteLine("worksheet->Pictures->Count:" + count2);
+					int replacedCount = 0;
+					int pictureCount = worksheet.Pictures.Count;
+					Console.WriteLine("worksheet->Pictures->Count:" + pictureCount);
 					int pictureIndex = 0;
-					int num6 = count2;
 					while (true)
 					{
-						if (pictureIndex >= num6)
+						if (pictureIndex >= pictureCount)
 						{
 							break;
 						}
@@ -3454,13 +3432,12 @@ internal class Module1
 						// The replacement is added at the original upper-left cell. Its size comes
 						// from the new file, not from the old lower-right corner.
 						worksheet.Pictures.RemoveAt(pictureIndex);
-						string text3 = " ";
-						Console.WriteLine("LeftRow, LeftColumn, RightRow, RightColumn" + upperLeftRow + text3 + upperLeftColumn + text3 + lowerRightRow + text3 + lowerRightColumn);
+						Console.WriteLine("LeftRow, LeftColumn, RightRow, RightColumn" + upperLeftRow + " " + upperLeftColumn + " " + lowerRightRow + " " + lowerRightColumn);
 						Console.WriteLine("newImagePaths[imageIndex]:" + imageIndex + " " + newImagePaths[imageIndex]);
 						worksheet.Pictures.Add(upperLeftRow, upperLeftColumn, newImagePaths[imageIndex]);
 						imageIndex++;
-						num4++;
-						if (num4 == worksheet.Pictures.Count)
+						replacedCount++;
+						if (replacedCount == worksheet.Pictures.Count)
 						{
 							break;
 						}

@@ -681,7 +681,7 @@ namespace Aspose.Pdf
 			}
 		}
 
-		public double Width => pixelWidth * Zoom;
+		internal double Width => pixelWidth * Zoom;
 
 		internal override void Draw(Page page)
 		{
