@@ -2174,9 +2174,9 @@ internal class Module1
 		}
 	}
 
-	internal static unsafe int CustomTextWatermark(sbyte* intputPdf, sbyte* outputPdf, sbyte* watermarkText, float fontSize, int argbColor, sbyte* typeface, double rotation, double opacity)
+	internal static unsafe int CustomTextWatermark(sbyte* inputPdf, sbyte* outputPdf, sbyte* watermarkText, float fontSize, int argbColor, sbyte* typeface, double rotation, double opacity)
 	{
-		string srcPath = new string(intputPdf);
+		string srcPath = new string(inputPdf);
 		string desPath = new string(outputPdf);
 		string watermark = new string(watermarkText);
 		string familyName = new string(typeface);
@@ -2420,9 +2420,9 @@ internal class Module1
 		}
 	}
 
-	internal static unsafe int CustomImageWatermark(sbyte* intputPdf, sbyte* outputPdf, sbyte* watermarkImage, double imageZoom, double rotation, double opacity)
+	internal static unsafe int CustomImageWatermark(sbyte* inputPdf, sbyte* outputPdf, sbyte* watermarkImage, double imageZoom, double rotation, double opacity)
 	{
-		string srcPath = new string(intputPdf);
+		string srcPath = new string(inputPdf);
 		string desPath = new string(outputPdf);
 		string imagePath = new string(watermarkImage);
 		// The grid is fixed at 6 rows and 3 columns.
@@ -2864,30 +2864,30 @@ internal class Module1
 		return 0;
 	}
 
-	internal static ImageFormat GetImageFormat(string ImageType)
+	internal static ImageFormat GetImageFormat(string imageType)
 	{
 		ImageFormat result = ImageFormat.Jpeg;
-		if (ImageType == "jpeg")
+		if (imageType == "jpeg")
 		{
 			result = ImageFormat.Jpeg;
 		}
-		else if (ImageType == "emf")
+		else if (imageType == "emf")
 		{
 			result = ImageFormat.Emf;
 		}
-		else if (ImageType == "bmp")
+		else if (imageType == "bmp")
 		{
 			result = ImageFormat.Bmp;
 		}
-		else if (ImageType == "png")
+		else if (imageType == "png")
 		{
 			result = ImageFormat.Png;
 		}
-		else if (ImageType == "wmf")
+		else if (imageType == "wmf")
 		{
 			result = ImageFormat.Wmf;
 		}
-		else if (ImageType == "gif")
+		else if (imageType == "gif")
 		{
 			result = ImageFormat.Gif;
 		}
